@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace TRACES
+{
+    partial class frmTRACES : Form
+    {
+    }
+}
