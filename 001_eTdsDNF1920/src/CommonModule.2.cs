@@ -222,7 +222,7 @@ namespace eTdsDNF1920
                                     condition = DateAndTime.DateDiff(DateInterval.Month, deductedDate, cutOffDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) >= 0L & DateAndTime.DateDiff(DateInterval.Month, cutOffDate, challanDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) > 0L;
                                     if (condition)
                                     {
-                                        int monthsBefore = MonthDifference("30062010", Conversions.ToString(dataView[rowIndex]["DateDeducted"]), "");
+                                        int monthsBefore = new TRACES.Common().MonthDifference("30062010", Conversions.ToString(dataView[rowIndex]["DateDeducted"]), "");
                                         delayedDepositAmount = Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["Deposit"])) * 0.12) * (monthsBefore / 12d), MidpointRounding.AwayFromZero);
                                         delayedDepositAmount = delayedDepositAmount + Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["Deposit"])) * 0.18) * ((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["DelayedDepMonth"])) - monthsBefore) / 12d), MidpointRounding.AwayFromZero);
                                     }
@@ -401,7 +401,7 @@ namespace eTdsDNF1920
                                                                     condition = DateAndTime.DateDiff(DateInterval.Month, deductedDate, cutOffDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) >= 0L & DateAndTime.DateDiff(DateInterval.Month, cutOffDate, challanDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) > 0L;
                                                                     if (condition)
                                                                     {
-                                                                        int monthsBefore = MonthDifference("30062010", Conversions.ToString(dataView[detailIndex]["DateDeducted"]), "");
+                                                                        int monthsBefore = new TRACES.Common().MonthDifference("30062010", Conversions.ToString(dataView[detailIndex]["DateDeducted"]), "");
                                                                         nriDelayedDepositAmount = Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["Deposit"])) * 0.12) * (monthsBefore / 12d), MidpointRounding.AwayFromZero);
                                                                         nriDelayedDepositAmount = nriDelayedDepositAmount + Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["Deposit"])) * 0.18) * ((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["DelayedDepMonth"])) - monthsBefore) / 12d), MidpointRounding.AwayFromZero);
                                                                     }
@@ -524,7 +524,7 @@ namespace eTdsDNF1920
                                                                 condition = DateAndTime.DateDiff(DateInterval.Month, deductedDate, cutOffDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) >= 0L & DateAndTime.DateDiff(DateInterval.Month, cutOffDate, challanDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) > 0L;
                                                                 if (condition)
                                                                 {
-                                                                    int monthsBefore = MonthDifference("30062010", Conversions.ToString(dataView[matchIndex]["DateDeducted"]), "");
+                                                                    int monthsBefore = new TRACES.Common().MonthDifference("30062010", Conversions.ToString(dataView[matchIndex]["DateDeducted"]), "");
                                                                     matchDelayedDepositAmount = Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["Deposit"])) * 0.12) * (monthsBefore / 12d), MidpointRounding.AwayFromZero);
                                                                     matchDelayedDepositAmount = matchDelayedDepositAmount + Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["Deposit"])) * 0.18) * ((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["DelayedDepMonth"])) - monthsBefore) / 12d), MidpointRounding.AwayFromZero);
                                                                 }

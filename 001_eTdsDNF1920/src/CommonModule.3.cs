@@ -12,7 +12,6 @@ using System.ServiceModel;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using SoftLicensingService;
 namespace eTdsDNF1920
 {
     public sealed partial class CommonModule

@@ -1514,16 +1514,16 @@ namespace TRACES
                             {
                                 // In the deductee branch, a non-blank field 23 (DateDeducted)
                                 // gives ChallanDueDate through CalculateDueDate. Field 9 gives
-                                // DeducteeStatus as the fifth character of the PAN field, so a PAN
-                                // field shorter than five characters throws and the row is
-                                // dropped.
+                                // DeducteeStatus as the fourth character of the PAN field, the
+                                // holder's status, so a PAN field shorter than four characters
+                                // throws and the row is dropped.
                                 dr["ChallanDueDate"] = CalculateDueDate(value[i]);
                             }
                         }
                         else if (i == 9)
                         {
                             //Set Status
-                            dr["DeducteeStatus"] = value[i].Substring(4, 1);
+                            dr["DeducteeStatus"] = value[i].Substring(3, 1);
                         }
                     }
                 }
@@ -1548,7 +1548,7 @@ namespace TRACES
                     if ((dr["PAN"].ToString() == "PANAPPLIED") || (dr["PAN"].ToString() == "PANINVALID") || (dr["PAN"].ToString() == "PANNOTAVBL"))
                     {
                         // The three placeholder PAN values turn off validation, set PANStatus to
-                        // "N" and replace the status just taken from the PAN's fifth character
+                        // "N" and replace the status just taken from the PAN's fourth character
                         // with "Z".
                         dr["IsPANValidationReq"] = false;
                         dr["PANStatus"] = "N";

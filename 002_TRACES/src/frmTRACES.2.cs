@@ -135,7 +135,7 @@ namespace TRACES
                         if (File.Exists(ArrOpenConn[7] + ".sys"))
                         {
                             chkRemember.Checked = true;
-                            string[] strdAuthentication = Crypto.DecryptStringAES(File.ReadAllText(ArrOpenConn[7] + ".sys"), "AES_KEY_PLACEHOLDER").Split(',');
+                            string[] strdAuthentication = Crypto.DecryptStringAES(File.ReadAllText(ArrOpenConn[7] + ".sys"), "ENCRYPTION_KEY_PLACEHOLDER").Split(',');
                             txtUserID.Text = strdAuthentication[0].ToString();
                             txtPassword.Text = strdAuthentication[1].ToString();
                         }

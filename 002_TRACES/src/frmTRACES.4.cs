@@ -160,11 +160,6 @@ namespace TRACES
             c.procCmbInfoFill(this.cmbChallnSrno16, this.mshflxForm16.Rows[mshflxForm16.CurrentRow.Index].Cells[0].Value.ToString(),this.txtBsrCode16, this.txtChallamt16, this.txtDateofDeposit16, this.txtPan116,this.txtDedAmt116, this.txtPan216, this.txtDedAmt216, this.txtPan316, this.txtDedAmt316);
         }
 
-        string SqlText(object value)
-        {
-            return value == null ? "" : value.ToString().Replace("'", "''");
-        }
-
         private void mshflxForm16_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             try

@@ -358,6 +358,10 @@ namespace TRACES
               
 
         #region Update Excel file
+        private Excel.Application MyApp;
+        private Excel.Workbook MyBook;
+        private Excel.Worksheet MySheet;
+
         private void UpdateExcelFile()
         {
             try

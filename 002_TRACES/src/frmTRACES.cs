@@ -40,6 +40,11 @@ namespace TRACES
         public bool BlnIgnoreTransactions = false;
         private bool IsACEDriver = false;
         private string Provider = "Microsoft.Jet.OLEDB.4.0";
+        public static string AppName = "";
+        public static string dbtype = "";
+        private string CoCd;
+        private string strTAN = "";
+        private string ExcelFileNm = "";
         private System.ComponentModel.IContainer components = null;
 
         private Button btnLogin;
