@@ -1,9 +1,21 @@
 #!/usr/bin/env bash
-# Starts TRACES as a calling program does: ./start.sh "<the '~'-separated argument>" (DISPLAY must name an X display).
+# Starts the stand-ins and TRACES as a calling program does: ./start.sh "<the '~'-separated argument>".
+# DISPLAY must name an X display. The program runs in run/, where the sample data of stubs/data are copied,
+# so relative paths in the argument name files there.
 set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
-dotnet build "$root/TRACES.csproj" -c Release -nologo -v q
+for project in TRACES.csproj stubs/mono-webkit stubs/traces-site; do
+    dotnet build "$root/$project" -c Release -nologo -v q
+done
+mkdir -p "$root/run"
+cp -n "$root"/stubs/data/* "$root/run/"
 # Stand-in for regedit: frmTRACES_Load would otherwise shell-execute json.reg, which Mono can't do.
 csharp -s "$root/stubs/regedit/regedit.cs" "$root/002_TRACES/json.reg"
-export LANG=en_IN.UTF-8 MONO_IOMAP=all
-exec mono "$root/bin/Release/net48/TRACES.exe" "$1"
+port=${TRACES_SITE_PORT:-8800}
+mono "$root/stubs/traces-site/bin/Release/net48/TracesSite.exe" "$root/stubs/traces-site/site.xml" "$port" > "$root/run/site.log" 2>&1 &
+site=$!
+trap 'kill $site' EXIT
+export LANG=en_IN.UTF-8 MONO_IOMAP=all MONO_BROWSER_ENGINE=webkit MONO_PATH="$root/stubs/mono-webkit/bin/Release/net48"
+export MONO_WEBKIT_HOSTS="www.tdscpc.gov.in=127.0.0.1:$port,www.incometaxindiaefiling.gov.in=127.0.0.1:$port,www1.incometaxindiaefiling.gov.in=127.0.0.1:$port"
+cd "$root/run"
+mono "$root/bin/Release/net48/TRACES.exe" "$1"
