@@ -20,7 +20,34 @@ using NodeType = Mono.WebBrowser.DOM.NodeType;
 
 namespace Mono.WebKit
 {
-    class Document : IDocument
+    /// <summary>The node members that the program doesn't call, shared by the document and its elements.</summary>
+    abstract class Node : INode
+    {
+        public abstract IDocument Owner { get; }
+        public abstract string LocalName { get; }
+        public abstract NodeType Type { get; }
+        public IntPtr AccessibleObject => IntPtr.Zero;
+        public event NodeEventHandler Click, DoubleClick, KeyDown, KeyPress, KeyUp, MouseDown, MouseEnter, MouseLeave, MouseMove, MouseOver, MouseUp, OnFocus, OnBlur;
+        public IAttributeCollection Attributes => throw new NotSupportedException();
+        public INodeList ChildNodes => throw new NotSupportedException();
+        public INode FirstChild => throw new NotSupportedException();
+        public INode LastChild => throw new NotSupportedException();
+        public INode Next => throw new NotSupportedException();
+        public INode Parent => throw new NotSupportedException();
+        public INode Previous => throw new NotSupportedException();
+        public string Value { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        public INode InsertBefore(INode newChild, INode refChild) => throw new NotSupportedException();
+        public INode ReplaceChild(INode newChild, INode oldChild) => throw new NotSupportedException();
+        public INode RemoveChild(INode child) => throw new NotSupportedException();
+        public INode AppendChild(INode child) => throw new NotSupportedException();
+        public void FireEvent(string eventName) => throw new NotSupportedException();
+        public void AttachEventHandler(string eventName, EventHandler handler) => throw new NotSupportedException();
+        public void DetachEventHandler(string eventName, EventHandler handler) => throw new NotSupportedException();
+        public void AttachEventHandler(string eventName, Delegate handler) => throw new NotSupportedException();
+        public void DetachEventHandler(string eventName, Delegate handler) => throw new NotSupportedException();
+    }
+
+    class Document : Node, IDocument
     {
         internal readonly WebBrowser Browser;
         internal readonly AngleSharp.Dom.IDocument Dom;
@@ -70,13 +97,11 @@ namespace Mono.WebKit
             return null;
         }
 
-        public NodeType Type => NodeType.Document;
-        public IDocument Owner => this;
-        public string LocalName => "#document";
-        public IntPtr AccessibleObject => IntPtr.Zero;
+        public override NodeType Type => NodeType.Document;
+        public override IDocument Owner => this;
+        public override string LocalName => "#document";
 
         public event EventHandler LoadStopped;
-        public event NodeEventHandler Click, DoubleClick, KeyDown, KeyPress, KeyUp, MouseDown, MouseEnter, MouseLeave, MouseMove, MouseOver, MouseUp, OnFocus, OnBlur;
 
         // Not called by the program.
         public IElement Active => throw new NotSupportedException();
@@ -98,26 +123,9 @@ namespace Mono.WebKit
         public IElement CreateElement(string tagName) => throw new NotSupportedException();
         public IElement GetElement(int x, int y) => throw new NotSupportedException();
         public void Write(string text) => throw new NotSupportedException();
-        public IAttributeCollection Attributes => throw new NotSupportedException();
-        public INodeList ChildNodes => throw new NotSupportedException();
-        public INode FirstChild => throw new NotSupportedException();
-        public INode LastChild => throw new NotSupportedException();
-        public INode Next => throw new NotSupportedException();
-        public INode Parent => throw new NotSupportedException();
-        public INode Previous => throw new NotSupportedException();
-        public string Value { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        public INode InsertBefore(INode newChild, INode refChild) => throw new NotSupportedException();
-        public INode ReplaceChild(INode newChild, INode oldChild) => throw new NotSupportedException();
-        public INode RemoveChild(INode child) => throw new NotSupportedException();
-        public INode AppendChild(INode child) => throw new NotSupportedException();
-        public void FireEvent(string eventName) => throw new NotSupportedException();
-        public void AttachEventHandler(string eventName, EventHandler handler) => throw new NotSupportedException();
-        public void DetachEventHandler(string eventName, EventHandler handler) => throw new NotSupportedException();
-        public void AttachEventHandler(string eventName, Delegate handler) => throw new NotSupportedException();
-        public void DetachEventHandler(string eventName, Delegate handler) => throw new NotSupportedException();
     }
 
-    class Element : IElement
+    class Element : Node, IElement
     {
         static readonly Dictionary<string, string> IeNames = new Dictionary<string, string>
         {
@@ -138,7 +146,7 @@ namespace Mono.WebKit
         string Tag => element.LocalName;
         string InputType => (element.GetAttribute("type") ?? "").ToLowerInvariant();
 
-        public IDocument Owner
+        public override IDocument Owner
         {
             get
             {
@@ -148,9 +156,8 @@ namespace Mono.WebKit
         }
 
         public string TagName => element.LocalName.ToUpperInvariant();
-        public string LocalName => element.LocalName;
-        public NodeType Type => NodeType.Element;
-        public IntPtr AccessibleObject => IntPtr.Zero;
+        public override string LocalName => element.LocalName;
+        public override NodeType Type => NodeType.Element;
         public bool HasAttribute(string name) => element.HasAttribute(name);
         public string GetAttribute(string name) => Tag == "select" && name == "value" ? SelectedValue() : element.GetAttribute(name) ?? "";
         public string Style { get => GetAttribute("style"); set => element.SetAttribute("style", value); }
@@ -294,8 +301,6 @@ namespace Mono.WebKit
                 html.Append("<!--").Append(comment.Data).Append("-->");
         }
 
-        public event NodeEventHandler Click, DoubleClick, KeyDown, KeyPress, KeyUp, MouseDown, MouseEnter, MouseLeave, MouseMove, MouseOver, MouseUp, OnFocus, OnBlur;
-
         // Not called by the program.
         public IElementCollection All => throw new NotSupportedException();
         public IElementCollection Children => throw new NotSupportedException();
@@ -312,23 +317,6 @@ namespace Mono.WebKit
         public IElement OffsetParent => throw new NotSupportedException();
         public Stream ContentStream => throw new NotSupportedException();
         public IElement AppendChild(IElement child) => throw new NotSupportedException();
-        public IAttributeCollection Attributes => throw new NotSupportedException();
-        public INodeList ChildNodes => throw new NotSupportedException();
-        public INode FirstChild => throw new NotSupportedException();
-        public INode LastChild => throw new NotSupportedException();
-        public INode Next => throw new NotSupportedException();
-        public INode Parent => throw new NotSupportedException();
-        public INode Previous => throw new NotSupportedException();
-        public string Value { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-        public INode InsertBefore(INode newChild, INode refChild) => throw new NotSupportedException();
-        public INode ReplaceChild(INode newChild, INode oldChild) => throw new NotSupportedException();
-        public INode RemoveChild(INode child) => throw new NotSupportedException();
-        public INode AppendChild(INode child) => throw new NotSupportedException();
-        public void FireEvent(string eventName) => throw new NotSupportedException();
-        public void AttachEventHandler(string eventName, EventHandler handler) => throw new NotSupportedException();
-        public void DetachEventHandler(string eventName, EventHandler handler) => throw new NotSupportedException();
-        public void AttachEventHandler(string eventName, Delegate handler) => throw new NotSupportedException();
-        public void DetachEventHandler(string eventName, Delegate handler) => throw new NotSupportedException();
     }
 
     /// <summary>A list of elements; Mono's HtmlElementCollection only enumerates it.</summary>
