@@ -298,7 +298,7 @@ namespace TRACES
                     txtChallamt.Text = item.TotDedPaid.ToString();
                     txtDateofDeposit.Text = item.ChlnDT.ToString().Substring(0, 2) + "/" + item.ChlnDT.ToString().Substring(2, 2) + "/" + item.ChlnDT.ToString().Substring(4, 4);
                     var res2 = (from p in c.dtDD.AsEnumerable()
-                                where (p.Field<ushort>("ChlnSrNo") == item.ChlnSrNo && p.Field<string>("BSR") == item.BSR && p.Field<string>("ChlnDT") == item.ChlnDT)
+                                where (p.Field<ushort>("ChlnSrNo") == item.ChlnSrNo && p.Field<string>("ChlnDT") == item.ChlnDT)
                                 select new
                                 {
                                     pan = p.Field<string>("PAN"),

@@ -539,12 +539,13 @@ namespace TRACES
                     }
                 }
             dtRequest.AcceptChanges();
-            dataGridView1.DataSource = dtRequest;
             dtRequest.Columns.Remove("file");
             dtRequest.Columns.Remove("disable_downld");
             dtRequest.Columns.Remove("fin");
             dtRequest.Columns.Remove("qtr");
             dtRequest.Columns.Remove("list");
+            // Bound once its columns are final: Mono's DataGridView keeps the columns of a list that loses some.
+            dataGridView1.DataSource = dtRequest;
             if (dataGridView1.Rows.Count > 0)
                 {
                 btnDownLoad.Visible = true;

@@ -2670,6 +2670,8 @@ namespace TRACES
             // 
             // dataGridView1
             // 
+            // No new row: Mono's DataGridView, sizing columns to all cells, fails on the new row while it binds a list.
+            this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dataGridView1.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -2814,6 +2816,8 @@ namespace TRACES
             // 
             // dgvReturnStatus
             // 
+            // No new row: Mono's DataGridView, sizing columns to all cells, fails on the new row while it binds a list.
+            this.dgvReturnStatus.AllowUserToAddRows = false;
             this.dgvReturnStatus.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dgvReturnStatus.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
             this.dgvReturnStatus.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Windows.Forms;
 using eTdsDNF1920;
 using Xunit;
 
@@ -79,6 +81,35 @@ namespace TRACES.Tests
             Assert.Equal("RAJASTHAN", CommonModule.RetriveState("27"));
             Assert.Equal("OTHERS", CommonModule.RetriveState("99"));
             Assert.Null(CommonModule.RetriveState("40"));
+        }
+
+        [Fact]
+        public void CheckForInternetConnection_is_false_when_the_host_cannot_be_reached()
+        {
+            // This machine has no route out: the ping to the search engine's host fails.
+            Assert.False(CommonModule.CheckForInternetConnection());
+        }
+
+        public static IEnumerable<Func<bool>> OpenEfilingThenCsi(Ui ui)
+        {
+            yield return ui.Loaded("webBrowser2");
+            CommonModule.WebPageLoad();
+            yield return () => CommonModule.pIE1.ReadyState == WebBrowserReadyState.Complete;
+            Ui.Log("PIE1 " + CommonModule.pIE1.Url + " " + CommonModule.pIE1.Document.Title);
+            CommonModule.wb.Navigate("https://www.tdscpc.gov.in/app/login.xhtml");
+            yield return ui.Saw("Unable to download CSI file.");
+        }
+
+        [Fact]
+        public void WebPageLoad_leaves_pIE1_on_the_registration_page_and_wb_runs_the_CSI_handler()
+        {
+            using (var site = new StandIns())
+            {
+                string log = site.Run(LoginTests.DnfArgument(site), nameof(OpenEfilingThenCsi));
+
+                Assert.Contains("PIE1 https://www1.incometaxindiaefiling.gov.in/e-FilingGS/Registration/RegistrationHome.html?lang=eng Registration", log);
+                Assert.Contains("MSG DNF | Unable to download CSI file.", log);
+            }
         }
     }
 }

@@ -41,6 +41,10 @@ namespace TRACES.Tests
 
         public StandIns()
         {
+            // What an earlier test left beside the program: PAN verification files, request history, exports.
+            foreach (string file in Directory.GetFiles(Ui.Folder, "*" + LoginTests.Tan + "*").Concat(Directory.GetFiles(Ui.Folder, "PANVerifiedData.xls")))
+                File.Delete(file);
+            File.Copy(Path.Combine(Root, "stubs", "data", "workbook.xlsx"), Path.Combine(WorkDir, "workbook.xlsx"));
             int port = FreePort();
             SiteLog = Path.Combine(WorkDir, "site.log");
             Start(Path.Combine(Output("traces-site"), "TracesSite.exe"), "\"" + Path.Combine(Root, "stubs", "traces-site", "site.xml") + "\" " + port + " 2", SiteLog);

@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TRACES.Tests
+{
+    public class CertificateTests
+    {
+        static void LogGrid(Ui ui, string label)
+        {
+            var grid = ui.Get<DataGridView>("dtGridCertificate");
+            for (int row = 0; row < grid.Rows.Count - 1; row++)
+                Ui.Log(label + " " + Ui.Cells(grid, row));
+        }
+
+        public static IEnumerable<Func<bool>> VerifyReturnCertificates(Ui ui)
+        {
+            foreach (var step in LoginTests.LogIn(ui)) yield return step;
+            ui.ClickTab("tblValidate197");
+            LogGrid(ui, "LISTED");
+            ui.ClickCell("dtGridCertificate", 4, 0);
+            yield return ui.Loaded("webBrowser1");
+            LogGrid(ui, "ONE");
+            ui.Click("btnBulkVerification");
+            yield return ui.Saw("Bulk Verification Complete.");
+            LogGrid(ui, "BULK");
+        }
+
+        [Fact]
+        public void DNF1_lists_the_return_certificates_and_verifies_one_and_all_with_the_site()
+        {
+            using (var site = new StandIns())
+            {
+                string log = site.Run(LoginTests.DnfArgument(site, "DNF1"), nameof(VerifyReturnCertificates));
+
+                Assert.Contains("LISTED |BUILDERS LTD|MUMW19C00123|AAACB1234C|<<Click Here>>|2019-20||||||||||||", log);
+                Assert.Contains("ONE |BUILDERS LTD|MUMW19C00123|AAACB1234C|<<Click Here>>|2019-20|Certificate found|MUMW19C00123|BUILDERS LTD|01/04/2019||31/03/2020|94C|0.50|500000.00|100000.00|0|0", log);
+                Assert.Contains("ONE |BUILDERS LTD||AAACB1234C||2019-20|Certificate not found in eTds Statement|MUMW19C00456|BUILDERS LTD|01/10/2019||31/03/2020|94I|2.00|300000.00|0.00|0|0", log);
+                Assert.Contains("BULK |BUILDERS LTD|MUMW19C00123|AAACB1234C|<<Click Here>>|2019-20|Certificate found|MUMW19C00123", log);
+                Assert.Equal(2, CountLines(log, "BULK "));
+            }
+        }
+
+        static int CountLines(string log, string prefix) => Array.FindAll(log.Split('\n'), l => l.StartsWith(prefix)).Length;
+    }
+}
