@@ -7,24 +7,17 @@ namespace TRACES.Tests
 {
     public class CertificateTests
     {
-        static void LogGrid(Ui ui, string label)
-        {
-            var grid = ui.Get<DataGridView>("dtGridCertificate");
-            for (int row = 0; row < grid.Rows.Count - 1; row++)
-                Ui.Log(label + " " + Ui.Cells(grid, row));
-        }
-
         public static IEnumerable<Func<bool>> VerifyReturnCertificates(Ui ui)
         {
             foreach (var step in LoginTests.LogIn(ui)) yield return step;
             ui.ClickTab("tblValidate197");
-            LogGrid(ui, "LISTED");
+            ui.LogRows("dtGridCertificate", "LISTED");
             ui.ClickCell("dtGridCertificate", 4, 0);
             yield return ui.Loaded("webBrowser1");
-            LogGrid(ui, "ONE");
+            ui.LogRows("dtGridCertificate", "ONE");
             ui.Click("btnBulkVerification");
             yield return ui.Saw("Bulk Verification Complete.");
-            LogGrid(ui, "BULK");
+            ui.LogRows("dtGridCertificate", "BULK");
         }
 
         [Fact]

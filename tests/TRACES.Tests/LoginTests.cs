@@ -42,9 +42,7 @@ namespace TRACES.Tests
             ui.Click("btnLogin");
             yield return ui.Saw("Text entered does not match with image data");
             foreach (var step in LogIn(ui, remember: true)) yield return step;
-            var grid = ui.Get<DataGridView>("dtGridPanVerify");
-            for (int row = 0; row < grid.Rows.Count - 1; row++)
-                Ui.Log("PAN " + Ui.Cells(grid, row));
+            ui.LogRows("dtGridPanVerify", "PAN");
         }
 
         [Fact]

@@ -21,8 +21,7 @@ namespace TRACES.Tests
             Ui.Log("ONE " + Ui.Cells(grid, 2));
             ui.Click("btnVerify");
             yield return () => ui.Messages.Count(m => m.Contains("Verification Complete")) == 2;
-            for (int row = 0; row < grid.Rows.Count - 1; row++)
-                Ui.Log("ALL " + Ui.Cells(grid, row));
+            ui.LogRows("dtGridPanVerify", "ALL");
             ui.Click("btnExportExcel");
             yield return ui.After(1);
         }

@@ -13,13 +13,6 @@ namespace TRACES.Tests
 
         static string Argument(StandIns site) => "~~" + Path.Combine(site.WorkDir, "workbook.xlsx") + "~~~~2019-20~" + LoginTests.Tan + "~ETDSWIZARD~";
 
-        static void LogGrid(Ui ui, string grid, string label)
-        {
-            var view = ui.Get<DataGridView>(grid);
-            foreach (DataGridViewRow row in view.Rows)
-                if (!row.IsNewRow) Ui.Log(label + " " + Ui.Cells(view, row.Index));
-        }
-
         /// <summary>Browses the sample return and submits its PRN, as the wizard's user does.</summary>
         static IEnumerable<Func<bool>> LoadReturn(Ui ui)
         {
@@ -54,7 +47,7 @@ namespace TRACES.Tests
             ui.Type("txtTdsPRNNo", "120345678901234");
             ui.Click("btnBrowseFile");
             yield return null;
-            LogGrid(ui, "msflxConsolFile", "STATEMENT");
+            ui.LogRows("msflxConsolFile", "STATEMENT");
         }
 
         [Fact]
@@ -88,7 +81,7 @@ namespace TRACES.Tests
             ui.ClickTab("tabDownload");
             ui.Click("btnView");
             yield return null;
-            LogGrid(ui, "dataGridView1", "DOWNLOADS");
+            ui.LogRows("dataGridView1", "DOWNLOADS");
             ui.ClickCell("dataGridView1", 1, 0);
             ui.Click("btnDownLoad");
             yield return ui.Loaded("webBrowser1");
@@ -120,7 +113,7 @@ namespace TRACES.Tests
             ui.ClickRadio("rbThreeMonths");
             ui.Click("btnReturnView");
             yield return null;
-            LogGrid(ui, "dgvReturnStatus", "RECENT");
+            ui.LogRows("dgvReturnStatus", "RECENT");
             ui.ClickRadio("rbStatement");
             ui.Post(() =>
             {
@@ -130,7 +123,7 @@ namespace TRACES.Tests
             });
             ui.Click("btnReturnView");
             yield return null;
-            LogGrid(ui, "dgvReturnStatus", "CHOSEN");
+            ui.LogRows("dgvReturnStatus", "CHOSEN");
         }
 
         [Fact]
