@@ -8,7 +8,11 @@ for project in TRACES.csproj stubs/mono-webkit stubs/traces-site; do
     dotnet build "$root/$project" -c Release -nologo -v q
 done
 mkdir -p "$root/run"
-cp -n "$root"/stubs/data/* "$root/run/"
+cp -n "$root"/stubs/data/*.txt "$root"/stubs/data/*.fvu "$root"/stubs/data/*.xlsx "$root/run/"
+# The Access databases of TdsPac and saltds sit beside the program (OLE DB stand-in: SQLite files).
+for db in TdsPac saltds; do
+    [ -f "$root/bin/Release/net48/$db.mdb" ] || (cd "$root/stubs/data" && csharp -r:Mono.Data.Sqlite -s createdb.cs $db.sql "$root/bin/Release/net48/$db.mdb")
+done
 # Stand-in for regedit: frmTRACES_Load would otherwise shell-execute json.reg, which Mono can't do.
 csharp -s "$root/stubs/regedit/regedit.cs" "$root/002_TRACES/json.reg"
 port=${TRACES_SITE_PORT:-8800}

@@ -508,6 +508,9 @@ namespace TRACES
              pnlName.Visible = false;
              for (int intRow = 0; intRow <= grdView.RowCount - 1; intRow++)
              {
+                 // The new row has no request, and Mono's DataGridView can't take a value in it.
+                 if (grdView.Rows[intRow].IsNewRow)
+                     continue;
                  System.Data.DataTable dtt = new System.Data.DataTable();
                  if (dbtype == "ACCESS")
                  {

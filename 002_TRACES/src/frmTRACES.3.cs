@@ -424,7 +424,7 @@ namespace TRACES
             string strSql;
             DataSet dsTmp = new DataSet();
             strSql = "";
-            strSql = "select max(RequestDt) as RequestDt1,RequestNo from RequestDetail Where RequestType='1' and FormNo='" + SqlText(msflxJustReport.Rows[e.RowIndex].Cells[1].Value) + "' And Quarter='" + SqlText(msflxJustReport.Rows[e.RowIndex].Cells[0].Value) + "' Group by RequestNo";
+            strSql = "select max(RequestDt) as RequestDt1,RequestNo from RequestDetail Where RequestType='3' and FormNo='" + SqlText(msflxJustReport.Rows[e.RowIndex].Cells[1].Value) + "' And Quarter='" + SqlText(msflxJustReport.Rows[e.RowIndex].Cells[0].Value) + "' Group by RequestNo";
             dsTmp = new DataSet();
             dsTmp = c.DsConn(ArrOpenConn[0], strSql);
             if (dsTmp.Tables[0].Rows.Count > 0)

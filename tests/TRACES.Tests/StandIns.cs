@@ -88,6 +88,21 @@ namespace TRACES.Tests
 
         public string Run(string argument, string scenario) => Ui.Run(argument, scenario, WorkDir, Environment);
 
+        /// <summary>
+        /// The calling program's Access database beside the program, made afresh from its script in stubs/data
+        /// (TdsPac or saltds), and the argument that calling program starts TRACES with.
+        /// </summary>
+        public static string Access(string caller)
+        {
+            var create = Process.Start(new ProcessStartInfo("csharp", "-r:Mono.Data.Sqlite -s createdb.cs " + caller + ".sql \"" + Path.Combine(Ui.Folder, caller + ".mdb") + "\"")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = Path.Combine(Root, "stubs", "data"),
+            });
+            create.WaitForExit();
+            return "ACCESS~" + caller + ".mdb~~~~~2019-20~" + LoginTests.Tan + "~" + caller + "~";
+        }
+
         public void Dispose()
         {
             foreach (Process process in processes)

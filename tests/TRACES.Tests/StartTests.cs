@@ -28,6 +28,17 @@ namespace TRACES.Tests
             Assert.DoesNotContain("MSG", log);
         }
 
+        [Theory]
+        [InlineData("TdsPac", "TABS Login,Request for NSDL Consolidated File,Download Form 16A,Justification Report,Downloads,TRACES Website")]
+        [InlineData("saltds", "TABS Login,Request for NSDL Consolidated File,Download Form 16,Justification Report,Downloads,TRACES Website")]
+        public void Start_shows_the_tabs_of_a_calling_program_with_an_Access_database(string caller, string tabs)
+        {
+            string log = Ui.Run(StandIns.Access(caller), nameof(ShowStart), Ui.NewWorkDir());
+
+            Assert.Contains(tabs, log);
+            Assert.DoesNotContain("MSG", log);
+        }
+
         [Fact]
         public void Start_restores_the_remembered_user_and_password()
         {
