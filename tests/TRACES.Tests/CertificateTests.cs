@@ -28,8 +28,8 @@ namespace TRACES.Tests
                 string log = site.Run(LoginTests.DnfArgument(site, "DNF1"), nameof(VerifyReturnCertificates));
 
                 Assert.Contains("LISTED |BUILDERS LTD|MUMW19C00123|AAACB1234C|<<Click Here>>|2019-20||||||||||||", log);
-                Assert.Contains("ONE |BUILDERS LTD|MUMW19C00123|AAACB1234C|<<Click Here>>|2019-20|Certificate found|MUMW19C00123|BUILDERS LTD|01/04/2019||31/03/2020|94C|0.50|500000.00|100000.00|0|0", log);
-                Assert.Contains("ONE |BUILDERS LTD||AAACB1234C||2019-20|Certificate not found in eTds Statement|MUMW19C00456|BUILDERS LTD|01/10/2019||31/03/2020|94I|2.00|300000.00|0.00|0|0", log);
+                Assert.Contains("ONE |BUILDERS LTD|MUMW19C00123|AAACB1234C|<<Click Here>>|2019-20|Certificate found|MUMW19C00123|BUILDERS LTD|01-Apr-2019||31-Mar-2020|94C|0.50|500000.00|100000.00|0|0", log);
+                Assert.Contains("ONE |BUILDERS LTD||AAACB1234C||2019-20|Certificate not found in eTds Statement|MUMW19C00456|BUILDERS LTD|01-Oct-2019||31-Mar-2020|94I|2.00|300000.00|0.00|0|0", log);
                 Assert.Contains("BULK |BUILDERS LTD|MUMW19C00123|AAACB1234C|<<Click Here>>|2019-20|Certificate found|MUMW19C00123", log);
                 Assert.Equal(2, CountLines(log, "BULK "));
             }

@@ -103,6 +103,25 @@ namespace TRACES.Tests
             return "ACCESS~" + caller + ".mdb~~~~~2019-20~" + LoginTests.Tan + "~" + caller + "~";
         }
 
+        /// <summary>
+        /// The TdsPac SQL database made afresh from its script in stubs/data, the SQL Server stand-in serving it on a
+        /// free port, and the argument TDSPACSQL starts TRACES with (company code 001).
+        /// </summary>
+        public string Sql()
+        {
+            string database = Path.Combine(WorkDir, "TdsPacSql.db");
+            Process.Start(new ProcessStartInfo("csharp", "-r:Mono.Data.Sqlite -s createdb.cs TdsPacSql.sql \"" + database + "\"")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = Path.Combine(Root, "stubs", "data"),
+            }).WaitForExit();
+            int port = FreePort();
+            string log = Path.Combine(WorkDir, "sqlserver.log");
+            Start(Path.Combine(Output("sqlserver"), "SqlServer.exe"), "\"" + database + "\" " + port + " sa Tds@2020", log);
+            WaitFor(log, "listening");
+            return "SQL~TdsPac~127.0.0.1," + port + "~SQL~sa~Tds@2020~2019-20~" + LoginTests.Tan + "~TDSPACSQL~001";
+        }
+
         public void Dispose()
         {
             foreach (Process process in processes)
