@@ -271,7 +271,17 @@ namespace TRACES
         private void dtGridPanVerify_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.ColumnIndex == 4)
+            {
+                // PanVerification keeps an active PAN in PANVerificationDetail on an open connection, as
+                // btnVerify_Click prepares it.
+                if (AppName != "DNF" && AppName != "DNF1")
+                {
+                    c.procCreatePanVerifyTable(strOpConn);
+                    if (dbtype == "ACCESS" && c.ConAccess.State != ConnectionState.Open) c.ConAccess.Open();
+                    if (dbtype != "ACCESS" && c.conSQL.State != ConnectionState.Open) c.conSQL.Open();
+                }
                 PanVerification(false, e.RowIndex);
+            }
         }
 
         private void cmdBack16_Click(object sender, EventArgs e)
@@ -605,7 +615,7 @@ namespace TRACES
                     if (c.IsValidPAN(MyExcelData.Rows[iRow][0].ToString()))
                     {
                         var execludeValues = new[] { MyExcelData.Rows[iRow][0].ToString() };
-                        List<DataRow> prodFiltered = dt.AsEnumerable().Where(x => !execludeValues.Contains(x.Field<string>("PAN"))).ToList();
+                        List<DataRow> prodFiltered = dt.AsEnumerable().Where(x => execludeValues.Contains(x.Field<string>("PAN"))).ToList();
                         if (prodFiltered.Count == 0)
                         {
                             var x = DeducteeCode.AsEnumerable()

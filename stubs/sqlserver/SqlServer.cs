@@ -3,7 +3,7 @@
 // It speaks what the client sends: PRELOGIN (no encryption), LOGIN7 with a SQL login, SQL batches and RPC
 // sp_executesql with @parameters (bound by name), and answers with result sets, row counts and errors.
 // T-SQL as the program writes it: string + string becomes ||, len() is registered, date literals
-// ('yyyy/MM/dd', 'MM/dd/yyyy' as a us_english server reads them, 'dd-Mon-yyyy') become the 'yyyy-MM-dd' text
+// ('yyyy/MM/dd', 'MM/dd/yyyy' or 'MM-dd-yyyy' as a us_english server reads them, 'dd-Mon-yyyy') become the 'yyyy-MM-dd' text
 // that Datetime columns hold, and such values go back to the client as datetime.
 using System;
 using System.Collections.Generic;
@@ -229,10 +229,10 @@ namespace SqlServerStandIn
         static string Translate(string text) =>
             Regex.Replace(text, @"'(?:[^']|'')*'|\+", m => m.Value == "+" ? "||" : "'" + Date(m.Value.Substring(1, m.Value.Length - 2)) + "'");
 
-        static readonly string[] DateFormats = { "yyyy/M/d", "yyyy-M-d", "M/d/yyyy", "d-MMM-yyyy", "yyyyMMdd" };
+        static readonly string[] DateFormats = { "yyyy/M/d", "yyyy-M-d", "M/d/yyyy", "M-d-yyyy", "d-MMM-yyyy", "yyyyMMdd" };
 
         static string Date(string literal) =>
-            Regex.IsMatch(literal, @"^(\d{4}[/-]\d{1,2}[/-]\d{1,2}|\d{1,2}/\d{1,2}/\d{4}|\d{1,2}-[A-Za-z]{3}-\d{4})$")
+            Regex.IsMatch(literal, @"^(\d{4}[/-]\d{1,2}[/-]\d{1,2}|\d{1,2}[/-]\d{1,2}[/-]\d{4}|\d{1,2}-[A-Za-z]{3}-\d{4})$")
             && DateTime.TryParseExact(literal, DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime date)
                 ? date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : literal;
 
