@@ -439,27 +439,7 @@ namespace TRACES
             }
             else if (AppName != "DNF" && AppName != "DNF1")
             {
-                c.OpenConn(ArrOpenConn[0], ArrOpenConn[1], ArrOpenConn[2], ArrOpenConn[3], ArrOpenConn[4], ArrOpenConn[5]);
-                if (ArrOpenConn[0] == "ACCESS")
-                {
-                    c.procCreatePanVerifyTable(strOpConn);
-                    try
-                    {
-                        c.ConAccess.Open();
-                    }
-                    catch (Exception ex)
-                    { }
-                }
-                else
-                { 
-                    c.procCreatePanVerifyTable(strOpConn);
-                    try
-                    {
-                        c.conSQL.Open();
-                    }
-                    catch (Exception ex)
-                    { }
-                }
+                OpenPanVerifyTable(ArrOpenConn);
                 for (int i = 0; i < dtGridPanVerify.Rows.Count - 1; i++)
                 {
                     c.procCheckPANVal(dtGridPanVerify, i, dtGridPanVerify.Rows[i].Cells[3].Value.ToString(), ArrOpenConn[0].ToString(),AppName);
@@ -467,6 +447,35 @@ namespace TRACES
             }
             PanVerification(true, 0);
             btnVerify.Enabled = true;
+        }
+
+        /// <summary>
+        /// PanVerification keeps an active PAN in PANVerificationDetail on an open connection: the table is
+        /// created if need be and the connection opened.
+        /// </summary>
+        private void OpenPanVerifyTable(string[] ArrOpenConn)
+        {
+            c.OpenConn(ArrOpenConn[0], ArrOpenConn[1], ArrOpenConn[2], ArrOpenConn[3], ArrOpenConn[4], ArrOpenConn[5]);
+            if (ArrOpenConn[0] == "ACCESS")
+            {
+                c.procCreatePanVerifyTable(strOpConn);
+                try
+                {
+                    c.ConAccess.Open();
+                }
+                catch (Exception ex)
+                { }
+            }
+            else
+            { 
+                c.procCreatePanVerifyTable(strOpConn);
+                try
+                {
+                    c.conSQL.Open();
+                }
+                catch (Exception ex)
+                { }
+            }
         }
     }   //end class
 } // end name space

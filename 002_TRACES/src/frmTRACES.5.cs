@@ -272,14 +272,8 @@ namespace TRACES
         {
             if (e.ColumnIndex == 4)
             {
-                // PanVerification keeps an active PAN in PANVerificationDetail on an open connection, as
-                // btnVerify_Click prepares it.
                 if (AppName != "DNF" && AppName != "DNF1")
-                {
-                    c.procCreatePanVerifyTable(strOpConn);
-                    if (dbtype == "ACCESS" && c.ConAccess.State != ConnectionState.Open) c.ConAccess.Open();
-                    if (dbtype != "ACCESS" && c.conSQL.State != ConnectionState.Open) c.conSQL.Open();
-                }
+                    OpenPanVerifyTable(strOpConn.Split('~'));
                 PanVerification(false, e.RowIndex);
             }
         }

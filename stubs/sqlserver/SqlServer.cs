@@ -239,7 +239,7 @@ namespace SqlServerStandIn
         static byte[] Execute(SqliteConnection sqlite, string text, Dictionary<string, string> parameters, bool rpc)
         {
             var reply = new TokenWriter();
-            byte done = rpc ? (byte)0xFF : (byte)0xFD;
+            byte done = rpc ? (byte)0xFF : (byte)0xFD, final = rpc ? (byte)0xFE : (byte)0xFD;
             try
             {
                 using (var command = new SqliteCommand(Translate(text), sqlite))
@@ -259,14 +259,14 @@ namespace SqlServerStandIn
                     }
                 }
                 if (rpc) reply.Bytes.AddRange(new byte[] { 0x79, 0, 0, 0, 0 });
-                reply.Bytes.AddRange(Done(rpc ? (byte)0xFE : (byte)0xFD, 0, 0));
+                reply.Bytes.AddRange(Done(final, 0, 0));
             }
             catch (SqliteException e)
             {
                 var error = new TokenWriter();
                 Match exists = Regex.Match(e.Message, @"table (\S+) already exists");
                 error.Error(exists.Success ? 2714 : 50000, 16, exists.Success ? "There is already an object named '" + exists.Groups[1].Value + "' in the database." : e.Message.Replace("\r\n", " "));
-                error.Bytes.AddRange(Done(rpc ? (byte)0xFE : (byte)0xFD, 0x02, 0));
+                error.Bytes.AddRange(Done(final, 0x02, 0));
                 return error.Bytes.ToArray();
             }
             return reply.Bytes.ToArray();

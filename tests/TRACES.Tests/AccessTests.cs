@@ -43,9 +43,9 @@ namespace TRACES.Tests
             ui.LogRows(grid, "AGAIN");
         }
 
-        static readonly string[] Fields = { "txtBsrCode", "txtChallamt", "txtDateofDeposit", "txtPan1", "txtDedAmt1", "txtPan2", "txtDedAmt2", "txtPan3" };
+        internal static readonly string[] Fields = { "txtBsrCode", "txtChallamt", "txtDateofDeposit", "txtPan1", "txtDedAmt1", "txtPan2", "txtDedAmt2", "txtPan3" };
 
-        static string Number(string log, string text) =>
+        internal static string Number(string log, string text = "Request Number is ") =>
             log.Split('\n').First(l => l.Contains(text)).Split(new[] { text }, StringSplitOptions.None)[1].Substring(0, 8);
 
         public static IEnumerable<Func<bool>> ConsolidatedFile(Ui ui)

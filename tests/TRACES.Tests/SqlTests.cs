@@ -17,7 +17,7 @@ namespace TRACES.Tests
             ui.LogRows("dtGridCertificate", "CERTIFICATE");
             ui.LogRows("dtGridPanVerify", "PAN");
             foreach (var step in AccessTests.Request(ui, "RequestConsolidatedTDSTCSStatement", "msflxConsolFile", "cmbChallnSrno",
-                new[] { "txtBsrCode", "txtChallamt", "txtDateofDeposit", "txtPan1", "txtDedAmt1", "txtPan2", "txtDedAmt2", "txtPan3" }, "cmdConfirm", "Your request has been submitted. Request Number is ")) yield return step;
+                AccessTests.Fields, "cmdConfirm", "Your request has been submitted. Request Number is ")) yield return step;
             foreach (var step in AccessTests.LogInAgain(ui, "msflxConsolFile")) yield return step;
         }
 
@@ -34,14 +34,11 @@ namespace TRACES.Tests
                 Assert.Contains("PAN D003|RAJESH DESAI|26Q|ABCPD1234E|<<Click Here>>|||2019-20", log);
                 Assert.Contains("CHALLANS 00123,00124", log);
                 Assert.Contains("CHALLAN 0510308|3000|07-06-2019 00:00:00|AAACB1234C|2000|AAACR5678D|1000|", log);
-                string number = Number(log);
+                string number = AccessTests.Number(log);
                 Assert.Contains("The last request no was sent on " + Today + " , request number " + number + ". Do you want to continue ?", log);
                 Assert.Contains("AGAIN Q1|26Q|120345678901234|15-07-2019 00:00:00|<<Click Here>>|" + Today + "|" + number, log);
             }
         }
-
-        static string Number(string log) =>
-            log.Split('\n').First(l => l.Contains("Request Number is ")).Split(new[] { "Request Number is " }, StringSplitOptions.None)[1].Substring(0, 8);
 
         [Fact]
         public void TDSPACSQL_requests_Form_16A_and_records_it()
@@ -51,7 +48,7 @@ namespace TRACES.Tests
                 string log = site.Run(site.Sql(), nameof(AccessTests.Form16A));
 
                 Assert.Contains("CHALLAN 0510308|3000|07-06-2019 00:00:00|AAACB1234C|2000|AAACR5678D", log);
-                string number = Number(log);
+                string number = AccessTests.Number(log);
                 Assert.Contains("request " + number + " 16a 26Q Q1 2019", StandIns.Read(site.SiteLog));
                 Assert.Contains("The last request no was sent on " + Today + " , request number " + number, log);
             }
@@ -64,7 +61,7 @@ namespace TRACES.Tests
             {
                 string log = site.Run(site.Sql(), nameof(AccessTests.JustificationReport));
 
-                string number = Number(log);
+                string number = AccessTests.Number(log);
                 Assert.Contains("request " + number + " just 26Q Q1 2019", StandIns.Read(site.SiteLog));
                 Assert.Contains("The last request no was sent on " + Today + " , request number " + number, log);
             }

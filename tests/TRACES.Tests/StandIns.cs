@@ -88,18 +88,21 @@ namespace TRACES.Tests
 
         public string Run(string argument, string scenario) => Ui.Run(argument, scenario, WorkDir, Environment);
 
+        /// <summary>A sample database made afresh from its script in stubs/data, as start.sh makes it.</summary>
+        static void CreateDatabase(string script, string database) =>
+            Process.Start(new ProcessStartInfo("csharp", "-r:Mono.Data.Sqlite -s createdb.cs " + script + " \"" + database + "\"")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = Path.Combine(Root, "stubs", "data"),
+            }).WaitForExit();
+
         /// <summary>
         /// The calling program's Access database beside the program, made afresh from its script in stubs/data
         /// (TdsPac or saltds), and the argument that calling program starts TRACES with.
         /// </summary>
         public static string Access(string caller)
         {
-            var create = Process.Start(new ProcessStartInfo("csharp", "-r:Mono.Data.Sqlite -s createdb.cs " + caller + ".sql \"" + Path.Combine(Ui.Folder, caller + ".mdb") + "\"")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = Path.Combine(Root, "stubs", "data"),
-            });
-            create.WaitForExit();
+            CreateDatabase(caller + ".sql", Path.Combine(Ui.Folder, caller + ".mdb"));
             return "ACCESS~" + caller + ".mdb~~~~~2019-20~" + LoginTests.Tan + "~" + caller + "~";
         }
 
@@ -110,11 +113,7 @@ namespace TRACES.Tests
         public string Sql()
         {
             string database = Path.Combine(WorkDir, "TdsPacSql.db");
-            Process.Start(new ProcessStartInfo("csharp", "-r:Mono.Data.Sqlite -s createdb.cs TdsPacSql.sql \"" + database + "\"")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = Path.Combine(Root, "stubs", "data"),
-            }).WaitForExit();
+            CreateDatabase("TdsPacSql.sql", database);
             int port = FreePort();
             string log = Path.Combine(WorkDir, "sqlserver.log");
             Start(Path.Combine(Output("sqlserver"), "SqlServer.exe"), "\"" + database + "\" " + port + " sa Tds@2020", log);
