@@ -26,11 +26,13 @@ namespace TRACES.Tests
         [Fact]
         public void UpdateRates_prices_26Q_rows_from_the_rate_master()
         {
-            DataTable dd = UpdateRates(ReturnFileTests.Load(ReturnFileTests.Sample26Q()));
+            DataTable dd = UpdateRates(ReturnFileTests.Load(ReturnFileTests.Sample26Q()
+                .Deductee(2, 2, "2", "PANNOTAVBL", "A KUMAR", 500, 10000, "15052019", "15052019", 5, "94J")));
 
             Assert.Equal(new object[] { 2f, 2000d, 0d, System.DBNull.Value, 0f, 0u, System.DBNull.Value }, Rates(dd.Rows[0]));
             Assert.Equal(new object[] { 2f, 2000d, 1000d, "R1", 0f, 0u, System.DBNull.Value }, Rates(dd.Rows[1]));
             Assert.Equal(new object[] { 10f, 1000d, 0d, System.DBNull.Value, 45f, 65u, "R7" }, Rates(dd.Rows[2]));
+            Assert.Equal(new object[] { 20f, 2000d, 1500d, "R1", 22f, 22u, "R6" }, Rates(dd.Rows[3]));
         }
 
         [Fact]
