@@ -73,26 +73,6 @@ namespace TRACES
                         this.cmdBack16.TabPages.Remove(fraForm16ARequest);
                         this.cmdBack16.TabPages.Remove(tblJustrpt);
                         this.pnletdConsoFile.Visible = true;
-                        cmbFinYear.Items.Add("2007-08");
-                        cmbFinYear.Items.Add("2008-09");
-                        cmbFinYear.Items.Add("2009-10");
-                        cmbFinYear.Items.Add("2010-11");
-                        cmbFinYear.Items.Add("2011-12");
-                        cmbFinYear.Items.Add("2012-13");
-                        cmbFinYear.Items.Add("2013-14");
-                        cmbFinYear.Items.Add("2014-15");
-                        cmbFinYear.Items.Add("2015-16");
-                        cmbFinYear.Items.Add("2016-17");
-                        cmbFinYear.Items.Add("2017-18");
-                        cmbFinYear.Items.Add("2018-19");
-                        cmbQtr.Items.Add("Q1");
-                        cmbQtr.Items.Add("Q2");
-                        cmbQtr.Items.Add("Q3");
-                        cmbQtr.Items.Add("Q4");
-                        cmbFormType.Items.Add("26Q");
-                        cmbFormType.Items.Add("27Q");
-                        cmbFormType.Items.Add("27EQ");
-                        cmbFormType.Items.Add("24Q");
 
                     }
                     else
@@ -107,6 +87,26 @@ namespace TRACES
                             this.cmdBack16.TabPages.Remove(tblValidate197);
                         }
                     }
+                    cmbFinYear.Items.Add("2007-08");
+                    cmbFinYear.Items.Add("2008-09");
+                    cmbFinYear.Items.Add("2009-10");
+                    cmbFinYear.Items.Add("2010-11");
+                    cmbFinYear.Items.Add("2011-12");
+                    cmbFinYear.Items.Add("2012-13");
+                    cmbFinYear.Items.Add("2013-14");
+                    cmbFinYear.Items.Add("2014-15");
+                    cmbFinYear.Items.Add("2015-16");
+                    cmbFinYear.Items.Add("2016-17");
+                    cmbFinYear.Items.Add("2017-18");
+                    cmbFinYear.Items.Add("2018-19");
+                    cmbQtr.Items.Add("Q1");
+                    cmbQtr.Items.Add("Q2");
+                    cmbQtr.Items.Add("Q3");
+                    cmbQtr.Items.Add("Q4");
+                    cmbFormType.Items.Add("26Q");
+                    cmbFormType.Items.Add("27Q");
+                    cmbFormType.Items.Add("27EQ");
+                    cmbFormType.Items.Add("24Q");
                     txtFile.Enabled = false;
                     btnOpen.Enabled = false;
                     btnDisplay.Enabled = false;

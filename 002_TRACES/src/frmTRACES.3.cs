@@ -447,7 +447,7 @@ namespace TRACES
 
                 }
 
-            cmbChallnSrno.Text = "";
+            cmbChlnSRJS.Text = "";
             c.procClear(txtBSRJS, txtDepositAmtJS, txtDepositDateJS, txtPan1JS, txtAmt1JS, txtPan2JS, txtAmt2JS, txtPan3JS, txtAmt3JS);
             c.proCmbChallanSrno(cmbChlnSRJS, strSql, "");
 

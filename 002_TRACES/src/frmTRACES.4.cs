@@ -192,7 +192,7 @@ namespace TRACES
                 strsql = "select ChallanSrNo from (select distinct challan.Challan as ChallanSrNo,(tran.period) as challan From challan,tran where challan.period=tran.period and challan.period is not null   and (challan.Quarter ='" + SqlText(mshflxForm16a.Rows[e.RowIndex].Cells[0].Value) + "' or '" + SqlText(mshflxForm16a.Rows[e.RowIndex].Cells[0].Value) + "' ='Y') group by challan.Challan,tran.period )";
                 if (AppName == "saltds") strsql = "select ChallanSrNo from (select distinct challan.ScrollNo as ChallanSrNo,(Deduction.ChallanNo) as challan From challan,Deduction  where challan.ChallanNo=Deduction.ChallanNo and challan.ChallanNo is not null and (challan.Quarter ='" + SqlText(mshflxForm16a.Rows[e.RowIndex].Cells[0].Value) + "' or '" + SqlText(msflxConsolFile.Rows[e.RowIndex].Cells[0].Value) + "' ='Y') group by challan.ScrollNo,Deduction.ChallanNo )";
                 if (ArrOpenConn[0] != "ACCESS") strsql = "select ChallanSrNo from (select distinct challan.BankChlnNo as ChallanSrNo,(Transactions.ChallanNo) as challan From challan,Transactions  where challan.ChallanNo=Transactions.ChallanNo and challan.ChallanNo is not null and (challan.Quarter ='" + SqlText(msflxConsolFile.Rows[e.RowIndex].Cells[0].Value) + "' or '" + SqlText(msflxConsolFile.Rows[e.RowIndex].Cells[0].Value) + "' ='Y') group by challan.BankChlnNo,Transactions.ChallanNo )a";
-            cmbChallnSrno.Text = "";
+            cmbChallnSrno16.Text = "";
             c.procClear(txtBsrCode16, txtChallamt16, txtDateofDeposit16, txtPan116, txtDedAmt116, txtPan216, txtDedAmt216, txtPan316, txtDedAmt316);
             c.proCmbChallanSrno(cmbChallnSrno16, strsql, "");
             if (cmbChallnSrno16.Items.Count < 0)

@@ -282,7 +282,7 @@ namespace TRACES
         {
             if (cmdBack16.SelectedTab.Name == "tblPANVerify")
             {
-                if (!blnStrart)
+                if (!blnStrart || !Convert.ToString(webBrowser1.Url).Contains("/app/ded/panverify.xhtml"))
                 {
                     DocComplete = false;
                     webBrowser1.Refresh();

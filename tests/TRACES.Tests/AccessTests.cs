@@ -43,6 +43,15 @@ namespace TRACES.Tests
             ui.LogRows(grid, "AGAIN");
         }
 
+        /// <summary>Clicks the second statement's <<Click Here>> after the first: its own challan box starts empty.</summary>
+        static IEnumerable<Func<bool>> SecondRow(Ui ui, string grid, string challans, string bsr)
+        {
+            ui.ClickCell(grid, 4, 1);
+            yield return null;
+            var combo = ui.Get<ComboBox>(challans);
+            Ui.Log("SECOND " + combo.Text + "|" + ui.Get<TextBox>(bsr).Text + "|" + string.Join(",", combo.Items.Cast<object>()));
+        }
+
         internal static readonly string[] Fields = { "txtBsrCode", "txtChallamt", "txtDateofDeposit", "txtPan1", "txtDedAmt1", "txtPan2", "txtDedAmt2", "txtPan3" };
 
         internal static string Number(string log, string text = "Request Number is ") =>
@@ -104,10 +113,11 @@ namespace TRACES.Tests
             foreach (var step in LoginTests.LogIn(ui)) yield return step;
             foreach (var step in Request(ui, "tblJustrpt", "msflxJustReport", "cmbChlnSRJS",
                 new[] { "txtBSRJS", "txtDepositAmtJS", "txtDepositDateJS", "txtPan1JS", "txtAmt1JS", "txtPan2JS" }, "btnSubmitJS", "Your request has been submitted. Request Number is ")) yield return step;
+            foreach (var step in SecondRow(ui, "msflxJustReport", "cmbChlnSRJS", "txtBSRJS")) yield return step;
         }
 
         [Fact]
-        public void TdsPac_requests_a_justification_report_and_records_it()
+        public void TdsPac_requests_a_justification_report_records_it_and_starts_the_next_statement_with_no_challan()
         {
             using (var site = new StandIns())
             {
@@ -116,6 +126,7 @@ namespace TRACES.Tests
                 string number = Number(log, "Request Number is ");
                 Assert.Contains("request " + number + " just 26Q Q1 2019", StandIns.Read(site.SiteLog));
                 Assert.Contains(", request number " + number + ". Do you want to continue ?", log);
+                Assert.Contains("SECOND ||00201", log);
             }
         }
 
@@ -128,11 +139,12 @@ namespace TRACES.Tests
             Ui.Log("CONSOLIDATED " + string.Join(",", ui.Get<ComboBox>("cmbChallnSrno").Items.Cast<object>()));
             foreach (var step in Request(ui, "fraForm16ARequest", "mshflxForm16", "cmbChallnSrno16",
                 new[] { "txtBsrCode16", "txtChallamt16", "txtDateofDeposit16", "txtPan116", "txtDedAmt116", "txtPan216", "txtDedAmt216" }, "cmdConfirm16", "Your request has been submitted. Request Number is ")) yield return step;
+            foreach (var step in SecondRow(ui, "mshflxForm16", "cmbChallnSrno16", "txtBsrCode16")) yield return step;
             foreach (var step in LogInAgain(ui, "mshflxForm16")) yield return step;
         }
 
         [Fact]
-        public void Saltds_lists_a_statement_challans_and_requests_Form_16_and_records_it()
+        public void Saltds_lists_a_statement_challans_requests_Form_16_records_it_and_starts_the_next_statement_with_no_challan()
         {
             using (var site = new StandIns())
             {
@@ -143,6 +155,7 @@ namespace TRACES.Tests
                 Assert.Contains("CHALLAN 0510308|5000|07-04-2020 00:00:00|ABCPE1111F|3000|ABCPG2222H|2000", log);
                 string number = Number(log, "Request Number is ");
                 Assert.Contains("request " + number + " 16 24Q Q4 2019", StandIns.Read(site.SiteLog));
+                Assert.Contains("SECOND ||00302", log);
                 Assert.Contains("AGAIN Q4|24Q|220345678901234|20-05-2020 00:00:00|<<Click Here>>|" + DateTime.Today.ToString("dd-MM-yyyy") + " 00:00:00|" + number, log);
             }
         }

@@ -55,7 +55,7 @@ namespace TRACES.Tests
         }
 
         [Fact]
-        public void TDSPACSQL_requests_a_justification_report_and_records_it()
+        public void TDSPACSQL_requests_a_justification_report_records_it_and_starts_the_next_statement_with_no_challan()
         {
             using (var site = new StandIns())
             {
@@ -64,12 +64,17 @@ namespace TRACES.Tests
                 string number = AccessTests.Number(log);
                 Assert.Contains("request " + number + " just 26Q Q1 2019", StandIns.Read(site.SiteLog));
                 Assert.Contains("The last request no was sent on " + Today + " , request number " + number, log);
+                Assert.Contains("SECOND ||00201", log);
             }
         }
 
         public static IEnumerable<Func<bool>> VerifyPans(Ui ui)
         {
             foreach (var step in LoginTests.LogIn(ui)) yield return step;
+            ui.ClickTab("tblPANVerify");
+            yield return ui.Loaded("webBrowser1");
+            foreach (var step in AccessTests.Request(ui, "RequestConsolidatedTDSTCSStatement", "msflxConsolFile", "cmbChallnSrno",
+                AccessTests.Fields, "cmdConfirm", "Your request has been submitted. Request Number is ")) yield return step;
             ui.ClickTab("tblPANVerify");
             yield return ui.Loaded("webBrowser1");
             ui.ClickCell("dtGridPanVerify", 4, 2);
@@ -86,7 +91,7 @@ namespace TRACES.Tests
         }
 
         [Fact]
-        public void TDSPACSQL_PAN_verification_keeps_active_PANs_in_the_database_and_shows_them_as_already_verified()
+        public void TDSPACSQL_PAN_verification_after_a_request_keeps_active_PANs_in_the_database_and_shows_them_as_already_verified()
         {
             using (var site = new StandIns())
             {
@@ -141,10 +146,11 @@ namespace TRACES.Tests
             ui.Click("btnDisplay");
             yield return null;
             ui.LogRows("dtGridCertificate", "LISTED");
+            foreach (var step in WizardTests.Statements(ui)) yield return step;
         }
 
         [Fact]
-        public void TDSPACSQL_lists_each_valid_PAN_of_a_workbook_once_for_197_verification()
+        public void TDSPACSQL_lists_each_valid_PAN_of_a_workbook_once_for_197_verification_and_finds_a_statement_by_year_quarter_and_form()
         {
             using (var site = new StandIns())
             {
@@ -153,6 +159,7 @@ namespace TRACES.Tests
                 Assert.Contains("LISTED D001|BUILDERS LTD||AAACB1234C|<<Click Here>>|2019-20|", log);
                 Assert.Contains("LISTED D003|RAJESH DESAI||ABCPD1234E|<<Click Here>>|2019-20|", log);
                 Assert.Equal(2, log.Split('\n').Count(l => l.StartsWith("LISTED ")));
+                Assert.Contains("CHOSEN 110345678901234|Regular|2018-19|Q4|26Q|25-May-2019|Processed without defaults|", log);
             }
         }
     }

@@ -109,6 +109,12 @@ namespace TRACES.Tests
         public static IEnumerable<Func<bool>> StatementStatus(Ui ui)
         {
             foreach (var step in LoginTests.LogIn(ui)) yield return step;
+            foreach (var step in Statements(ui)) yield return step;
+        }
+
+        /// <summary>Return status: the last three months, then the statement chosen by year, quarter and form.</summary>
+        internal static IEnumerable<Func<bool>> Statements(Ui ui)
+        {
             ui.ClickTab("tblReturnStatus");
             ui.ClickRadio("rbThreeMonths");
             ui.Click("btnReturnView");
