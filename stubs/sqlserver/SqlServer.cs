@@ -28,6 +28,7 @@ namespace SqlServerStandIn
             database = args[0];
             user = args[2];
             password = args[3];
+            SqliteFunction.RegisterFunction(typeof(Len));
             var listener = new TcpListener(IPAddress.Loopback, int.Parse(args[1]));
             listener.Start();
             Console.WriteLine("listening on 127.0.0.1," + args[1]);
@@ -54,7 +55,6 @@ namespace SqlServerStandIn
                         {
                             if (!LogIn(message, session)) return;
                             sqlite.Open();
-                            SqliteFunction.RegisterFunction(typeof(Len));
                         }
                         else if (type == 0x01) session.Send(Execute(sqlite, Batch(message), new Dictionary<string, string>(), false));
                         else if (type == 0x03) { var parameters = Rpc(message, out string text); session.Send(Execute(sqlite, text, parameters, true)); }
