@@ -52,7 +52,10 @@ namespace TRACES.Tests
             Ui.Log("SECOND " + combo.Text + "|" + ui.Get<TextBox>(bsr).Text + "|" + string.Join(",", combo.Items.Cast<object>()));
         }
 
-        internal static readonly string[] Fields = { "txtBsrCode", "txtChallamt", "txtDateofDeposit", "txtPan1", "txtDedAmt1", "txtPan2", "txtDedAmt2", "txtPan3" };
+        /// <summary>Request for the consolidated file of the first statement.</summary>
+        internal static IEnumerable<Func<bool>> RequestConsolidatedFile(Ui ui) =>
+            Request(ui, "RequestConsolidatedTDSTCSStatement", "msflxConsolFile", "cmbChallnSrno",
+                new[] { "txtBsrCode", "txtChallamt", "txtDateofDeposit", "txtPan1", "txtDedAmt1", "txtPan2", "txtDedAmt2", "txtPan3" }, "cmdConfirm", "Your request has been submitted. Request Number is ");
 
         internal static string Number(string log, string text = "Request Number is ") =>
             log.Split('\n').First(l => l.Contains(text)).Split(new[] { text }, StringSplitOptions.None)[1].Substring(0, 8);
@@ -61,7 +64,7 @@ namespace TRACES.Tests
         {
             foreach (var step in LoginTests.LogIn(ui)) yield return step;
             ui.LogRows("msflxConsolFile", "STATEMENT");
-            foreach (var step in Request(ui, "RequestConsolidatedTDSTCSStatement", "msflxConsolFile", "cmbChallnSrno", Fields, "cmdConfirm", "Your request has been submitted. Request Number is ")) yield return step;
+            foreach (var step in RequestConsolidatedFile(ui)) yield return step;
             foreach (var step in LogInAgain(ui, "msflxConsolFile")) yield return step;
             ui.ClickTab("tabDownload");
             ui.Click("btnView");

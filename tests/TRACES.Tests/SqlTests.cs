@@ -16,8 +16,7 @@ namespace TRACES.Tests
             ui.LogRows("msflxConsolFile", "STATEMENT");
             ui.LogRows("dtGridCertificate", "CERTIFICATE");
             ui.LogRows("dtGridPanVerify", "PAN");
-            foreach (var step in AccessTests.Request(ui, "RequestConsolidatedTDSTCSStatement", "msflxConsolFile", "cmbChallnSrno",
-                AccessTests.Fields, "cmdConfirm", "Your request has been submitted. Request Number is ")) yield return step;
+            foreach (var step in AccessTests.RequestConsolidatedFile(ui)) yield return step;
             foreach (var step in AccessTests.LogInAgain(ui, "msflxConsolFile")) yield return step;
         }
 
@@ -73,8 +72,7 @@ namespace TRACES.Tests
             foreach (var step in LoginTests.LogIn(ui)) yield return step;
             ui.ClickTab("tblPANVerify");
             yield return ui.Loaded("webBrowser1");
-            foreach (var step in AccessTests.Request(ui, "RequestConsolidatedTDSTCSStatement", "msflxConsolFile", "cmbChallnSrno",
-                AccessTests.Fields, "cmdConfirm", "Your request has been submitted. Request Number is ")) yield return step;
+            foreach (var step in AccessTests.RequestConsolidatedFile(ui)) yield return step;
             ui.ClickTab("tblPANVerify");
             yield return ui.Loaded("webBrowser1");
             ui.ClickCell("dtGridPanVerify", 4, 2);
