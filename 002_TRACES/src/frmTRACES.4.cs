@@ -353,13 +353,15 @@ namespace TRACES
                             {
                                 dtGridCertificate[6, e.RowIndex].Value = webBrowser1.Document.GetElementById("err_Summary").InnerText.ToString();
                                 System.Windows.Forms.Cursor.Current = Cursors.Default;
+                                EndCertificateVerification();
                                 return;
                             }
 
-                            if (webBrowser1.Document.GetElementById("message").InnerText != null)
+                            if (webBrowser1.Document.GetElementById("message") != null && webBrowser1.Document.GetElementById("message").InnerText != null)
                             {
                                 dtGridCertificate[6, e.RowIndex].Value = webBrowser1.Document.GetElementById("message").InnerText.ToString();
                                 System.Windows.Forms.Cursor.Current = Cursors.Default;
+                                EndCertificateVerification();
                                 return;
                             }
                             System.Threading.Thread.Sleep(10000);
@@ -378,17 +380,18 @@ namespace TRACES
 
                 lblPlsWait.Visible = true;
                 lblPlsWait.BringToFront();
-                while ((webBrowser1.Document.GetElementById("certiVerifyTab").InnerText == null))
+                while (webBrowser1.Document.GetElementById("certiVerifyTab") == null || webBrowser1.Document.GetElementById("certiVerifyTab").InnerText == null)
                 {
                     if (loopCount < 4)
                     {
-                        System.Threading.Thread.Sleep(10000);
+                        Wait(10);
                         loopCount = loopCount + 1;
                     }
                     else
                     {
                         dtGridCertificate[6, e.RowIndex].Value = "Connection Fail !";
                         System.Windows.Forms.Cursor.Current = Cursors.Default;
+                        EndCertificateVerification();
                         return;
                     }
                 }
@@ -419,6 +422,7 @@ namespace TRACES
 
                 lblPlsWait.Visible = false;
                 btnBulkVerification.Enabled = true;
+                btnValidate.Enabled = !rdBasedOnExcel.Checked;
             }
         }
         private void btnVerify_Click(object sender, EventArgs e)

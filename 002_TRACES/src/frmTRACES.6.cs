@@ -61,6 +61,7 @@ namespace TRACES
                 catch
                 {
                     MessageBox.Show(webBrowser1.DocumentTitle.ToString());
+                    EndCertificateVerification();
                     return;
                 }
 
@@ -82,7 +83,7 @@ namespace TRACES
                                 Cursor.Current = Cursors.Default;
                                 blnError = true;
                             }
-                            if (webBrowser1.Document.GetElementById("message").InnerText != null)
+                            if (webBrowser1.Document.GetElementById("message") != null && webBrowser1.Document.GetElementById("message").InnerText != null)
                             {
                                 dtGridCertificate[6, i].Value = webBrowser1.Document.GetElementById("message").InnerText.ToString();
                                 Cursor.Current = Cursors.Default;
@@ -108,17 +109,18 @@ namespace TRACES
                 int attempts = 0;
                 lblPlsWait.Visible = true;
                 lblPlsWait.BringToFront();
-                while (webBrowser1.Document.GetElementById("certiVerifyTab").InnerText == null)
+                while (webBrowser1.Document.GetElementById("certiVerifyTab") == null || webBrowser1.Document.GetElementById("certiVerifyTab").InnerText == null)
                 {
                     if (attempts < 4)
                     {
-                        Thread.Sleep(10000);
+                        Wait(10);
                         attempts++;
                     }
                     else
                     {
                         dtGridCertificate[6, i].Value = "Connection Fail !";
                         Cursor.Current = Cursors.Default;
+                        EndCertificateVerification();
                         return;
                     }
                 }
@@ -131,6 +133,18 @@ namespace TRACES
 
             lblPlsWait.Visible = false;
             MessageBox.Show("Bulk Verification Complete.", "Traces", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            btnBulkVerification.Enabled = true;
+            btnValidate.Enabled = !rdBasedOnExcel.Checked;
+        }
+
+        /// <summary>
+        /// Gives the certificate tab back when a verification stops on an error: the wait label goes, the buttons are
+        /// enabled again, and Validate waits for a bulk verification that goes through.
+        /// </summary>
+        private void EndCertificateVerification()
+        {
+            lblPlsWait.Visible = false;
+            blnBulkVerification = false;
             btnBulkVerification.Enabled = true;
             btnValidate.Enabled = !rdBasedOnExcel.Checked;
         }
@@ -270,7 +284,7 @@ namespace TRACES
 
             if (dtGridCertificate[2, RowIndex].Value.ToString().Trim().ToUpper() == dtGridCertificate[7, RowIndex].Value.ToString().Trim().ToUpper())
             {
-                strSql = "select * from lowerrate where Cocd +DeducteeCode ='" + SqlValue(CoCd) + SqlValue(dtGridCertificate[0, RowIndex].Value) + "' and TDSCode ='" + SqlValue(dtGridCertificate[12, RowIndex].Value) + "' and AOCert ='" + SqlValue(dtGridCertificate[7, RowIndex].Value) + "' and '" + Convert.ToDateTime(dtGridCertificate[9, RowIndex].Value).ToString("MM/dd/yyyy") + "' >= FromDate and ToDate <= '" + Convert.ToDateTime(dtGridCertificate[11, RowIndex].Value).ToString("MM/dd/yyyy") + "'";
+                strSql = "select * from lowerrate where Cocd +DeducteeCode ='" + SqlValue(CoCd) + SqlValue(dtGridCertificate[0, RowIndex].Value) + "' and TDSCode ='" + SqlValue(dtGridCertificate[12, RowIndex].Value) + "' and AOCert ='" + SqlValue(dtGridCertificate[7, RowIndex].Value) + "' and '" + Convert.ToDateTime(dtGridCertificate[9, RowIndex].Value).ToString("MM/dd/yyyy") + "' >= FromDate and ToDate >= '" + Convert.ToDateTime(dtGridCertificate[11, RowIndex].Value).ToString("MM/dd/yyyy") + "'";
                 DataSet dsRange = new DataSet();
                 dsRange = c.DsConn(ArrOpenConn[0], strSql);
                 if (dsRange.Tables[0].Rows.Count == 0)

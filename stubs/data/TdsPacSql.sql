@@ -42,4 +42,5 @@ CREATE TABLE LowerRate(Cocd Varchar(3), DeducteeCode Varchar(10), TDSCode Varcha
     Col8 Varchar(1), Col9 Varchar(1), Col10 Varchar(1), Col11 Varchar(1), Col12 Varchar(1), Col13 Varchar(1), Col14 Varchar(1), Col15 Varchar(1), Col16 Varchar(1), Col17 Varchar(1), Col18 Varchar(1),
     CertificateLimit numeric);
 INSERT INTO LowerRate(Cocd, DeducteeCode, TDSCode, FromDate, ToDate, Rate, AOCert, ReasonLN, CertificateLimit) VALUES('001', 'D001', '94C', '2019-04-01', '2020-03-31', 0.5, 'MUMW19C00123', 'A', 500000);
-INSERT INTO LowerRate(Cocd, DeducteeCode, TDSCode, FromDate, ToDate, Rate, AOCert, ReasonLN, CertificateLimit) VALUES('001', 'D003', '94J', '2019-04-01', '2020-03-31', 1.0, 'MUMW19J00789', 'A', 200000);
+-- D003's certificate is recorded up to 31-Dec-2019 and at 1%, where TRACES has it up to 31-Mar-2020 at 2%.
+INSERT INTO LowerRate(Cocd, DeducteeCode, TDSCode, FromDate, ToDate, Rate, AOCert, ReasonLN, CertificateLimit) VALUES('001', 'D003', '94J', '2019-04-01', '2019-12-31', 1.0, 'MUMW19J00789', 'A', 200000);

@@ -26,6 +26,13 @@ namespace TRACES.Tests
             yield return () => ui.Get<Button>("btnLogin").Text == "Logout";
         }
 
+        /// <summary>The site forgets the session behind the program's back, as it does after a while.</summary>
+        public static IEnumerable<Func<bool>> ExpireSession(Ui ui)
+        {
+            ui.Post(() => ui.Get<WebBrowser>("webBrowser1").Navigate("https://www.tdscpc.gov.in/app/logout.xhtml"));
+            yield return ui.Loaded("webBrowser1");
+        }
+
         public static IEnumerable<Func<bool>> CheckFieldsThenLogIn(Ui ui)
         {
             yield return ui.Loaded("webBrowser2");

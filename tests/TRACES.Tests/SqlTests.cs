@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace TRACES.Tests
@@ -113,22 +114,29 @@ namespace TRACES.Tests
             ui.ClickCell("dtGridCertificate", 4, 0);
             yield return ui.Loaded("webBrowser1");
             ui.LogRows("dtGridCertificate", "ONE");
+            ui.Click("btnValidate");
+            yield return ui.Saw("This option is available for [Bulk Verification].");
             ui.Click("btnBulkVerification");
             yield return ui.Saw("Bulk Verification Complete.");
             ui.Click("btnValidate");
             yield return ui.Saw("Validation Complete.");
             ui.LogRows("dtGridCertificate", "VALIDATED");
+            foreach (var step in LoginTests.ExpireSession(ui)) yield return step;
+            ui.Click("btnBulkVerification");
+            yield return ui.Saw("TRACES : Session expired");
+            Ui.Log("EXPIRED " + ui.Get<Button>("btnBulkVerification").Enabled + "|" + ui.Get<Button>("btnValidate").Enabled + "|" + ui.Get<Label>("lblPlsWait").Visible);
         }
 
         [Fact]
-        public void TDSPACSQL_197_certificates_are_verified_and_validated_against_LowerRate()
+        public void TDSPACSQL_197_certificates_are_verified_and_validated_against_LowerRate_and_the_tab_recovers_from_an_expired_session()
         {
             using (var site = new StandIns())
             {
                 string log = site.Run(site.Sql(), nameof(VerifyCertificates));
 
                 Assert.Contains("ONE D001|BUILDERS LTD|MUMW19C00123|AAACB1234C|<<Click Here>>|2019-20|Certificate Match|MUMW19C00123|BUILDERS LTD|01-Apr-2019||31-Mar-2020|94C|0.50|500000.00|100000.00|400000|0", log);
-                Assert.Contains("VALIDATED D003|RAJESH DESAI|MUMW19J00789|ABCPD1234E|<<Click Here>>|2019-20|Tds rate mismatch|MUMW19J00789|RAJESH DESAI|01-Apr-2019||31-Mar-2020|94J|2.00|200000.00|50000.00|0|150000", log);
+                Assert.Contains("VALIDATED D003|RAJESH DESAI|MUMW19J00789|ABCPD1234E|<<Click Here>>|2019-20|Period To mismatch, Tds rate mismatch,Certificate not in Valid date range|MUMW19J00789|RAJESH DESAI|01-Apr-2019||31-Mar-2020|94J|2.00|200000.00|50000.00|0|150000", log);
+                Assert.Contains("EXPIRED True|True|False", log);
             }
         }
 
