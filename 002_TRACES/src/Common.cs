@@ -840,8 +840,8 @@ namespace TRACES
             // ".fvu" in the path, so both files must sit side by side with the same base name.
             if (strFilePath.ToString().Trim() != "")
             {
-                StreamReader sr = new StreamReader(strFilePath);
                 StreamReader srFVU = new StreamReader(strFilePath.Replace(".txt", ".fvu"));
+                StreamReader sr = new StreamReader(strFilePath);
 
 
                 #region Check Tokens
@@ -877,7 +877,7 @@ namespace TRACES
                                 intLoop = 9;
                                 strFVUVersion = strTot1[11]; //Check for 3.8 Version
                                 // A validation FH line whose field 3 is not "R" marks the file
-                                // invalid and leaves GetData at once, before any data is loaded.
+                                // invalid, and GetData ends before any data is loaded.
                                 if (strTot1[3] == "R")
                                 {
                                     blnValieFile = true;
@@ -886,7 +886,8 @@ namespace TRACES
                                 else
                                 {
                                     blnValieFile = false;
-                                    return;
+                                    blnHashOp = true;
+                                    break;
                                 }
                             }
                             else if (strTot[1] == "BH" && strTot1[1] == "BH")
@@ -927,13 +928,18 @@ namespace TRACES
                     }
 
                     // Both readers are closed whether the comparison ends normally or by an
-                    // exception. In both cases, apart from the early return above, loading then
-                    // starts from a fresh reader.
+                    // exception. Files whose first two lines differ are invalid and nothing is
+                    // loaded; otherwise loading starts from a fresh reader.
                     sr.Close();
                     sr.Dispose();
 
                     srFVU.Close();
                     srFVU.Dispose();
+                    if (blnHashOp == true)
+                    {
+                        blnValieFile = false;
+                        return;
+                    }
                 }
                 catch (Exception exception)
                 {
@@ -1851,9 +1857,10 @@ namespace TRACES
                     }
                     else
                     {
+                        // Returns before 201314 have no AOCertNo column: the certificate number is blank.
                         if (dtDD.Rows[i]["Remark1"].ToString().ToUpper() == "A")
                         {
-                            dtCertValidation.Rows.Add(new object[] { "",dtDD.Rows[i]["Name"], dtDD.Rows[i]["AOCertNo"], dtDD.Rows[i]["PAN"], "<<Click Here>>", strFinYear.Substring(0, 4) + "-" + strFinYear.Substring(4, 2) ,""});
+                            dtCertValidation.Rows.Add(new object[] { "",dtDD.Rows[i]["Name"], "", dtDD.Rows[i]["PAN"], "<<Click Here>>", strFinYear.Substring(0, 4) + "-" + strFinYear.Substring(4, 2) ,""});
                         }
                     }
                 }

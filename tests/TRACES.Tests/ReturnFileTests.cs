@@ -40,7 +40,7 @@ namespace TRACES.Tests
         }
 
         [Fact]
-        public void GetData_refuses_a_validation_file_that_is_not_regular()
+        public void GetData_refuses_a_validation_file_that_is_not_regular_or_of_another_quarter()
         {
             var file = Sample26Q();
             file.Fvu = "C";
@@ -48,6 +48,14 @@ namespace TRACES.Tests
 
             Assert.False(c.blnValieFile);
             Assert.Equal(0, c.dtDD.Rows.Count);
+
+            string path = Sample26Q().Write(Path.Combine(Ui.NewWorkDir(), "return.txt")), fvu = Path.ChangeExtension(path, ".fvu");
+            File.WriteAllText(fvu, File.ReadAllText(fvu).Replace("^201920^Q1^", "^201920^Q2^"));
+            var other = new Common();
+            other.GetData(path);
+
+            Assert.False(other.blnValieFile);
+            Assert.Equal(0, other.dtDD.Rows.Count);
         }
 
         [Fact]
