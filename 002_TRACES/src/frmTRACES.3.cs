@@ -85,7 +85,8 @@ namespace TRACES
                             webBrowser1.Document.GetElementById("redirect").InvokeMember("click");
                             Loading();
                             Wait(10);
-                            HandleSuccessMessage();
+                            if (!HandleSuccessMessage())
+                                return;
 
                             if (AppName == "ETDSWIZARD")
                                 {
@@ -253,7 +254,8 @@ namespace TRACES
 
                     webBrowser1.Document.GetElementById("redirect").InvokeMember("click");
                     Loading();
-                    HandleSuccessMessage();
+                    if (!HandleSuccessMessage())
+                        return;
 
 
                     c.procInsertInToTable(strOpConn, "2", txtFormNo16a.Text, txtQuarter16a.Text, strIDVal, "");
@@ -382,7 +384,8 @@ namespace TRACES
                     webBrowser1.Document.GetElementById("redirect").InvokeMember("click");
                     Loading();
                     Wait(10);
-                    HandleSuccessMessage();
+                    if (!HandleSuccessMessage())
+                        return;
 
                     c.procInsertInToTable(strOpConn, "3", txtFrNoJS.Text, txtQrtJS.Text, strIDVal, "");
                     }
@@ -405,7 +408,7 @@ namespace TRACES
                     }
                 else if (e.ColumnIndex == 4)
                     {
-                    if (msflxJustReport.Rows[e.RowIndex].Cells[4].Value != "")
+                    if (Convert.ToString(msflxJustReport.Rows[e.RowIndex].Cells[4].Value) != "")
                         {
                         }
                     else
@@ -451,7 +454,7 @@ namespace TRACES
             c.procClear(txtBSRJS, txtDepositAmtJS, txtDepositDateJS, txtPan1JS, txtAmt1JS, txtPan2JS, txtAmt2JS, txtPan3JS, txtAmt3JS);
             c.proCmbChallanSrno(cmbChlnSRJS, strSql, "");
 
-            if (cmbChlnSRJS.Items.Count < 0)
+            if (cmbChlnSRJS.Items.Count == 0)
                 {
                 strSql = "select ChallanSrNo from (select distinct challan.Challan as ChallanSrNo,(tran.period) as challan From challan,tran where challan.period=tran.period and challan.period is not null and (challan.Quarter ='" + SqlText(msflxJustReport.Rows[e.RowIndex].Cells[0].Value) + "' or '" + SqlText(msflxJustReport.Rows[e.RowIndex].Cells[0].Value) + "' ='Y') group by challan.Challan,tran.period having count(tran.period)<3)";
 

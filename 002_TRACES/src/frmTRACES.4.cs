@@ -138,7 +138,8 @@ namespace TRACES
                     if (!IsElementExsist("redirect")) return;
                     webBrowser1.Document.GetElementById("redirect").InvokeMember("click");
                     Loading();
-                    HandleSuccessMessage();
+                    if (!HandleSuccessMessage())
+                        return;
                     c.procInsertInToTable(strOpConn, "4", "24Q", "Q4", strIDVal, "");
             }
             else
@@ -168,7 +169,7 @@ namespace TRACES
                 { 
                     return; 
                 }
-                if (e.ColumnIndex != 4 || mshflxForm16.Rows[e.RowIndex].Cells[4].Value=="")
+                if (e.ColumnIndex != 4 || Convert.ToString(mshflxForm16.Rows[e.RowIndex].Cells[4].Value)=="")
                 {
                     return;
                 }

@@ -43,13 +43,13 @@ namespace TRACES.Tests
             ui.LogRows(grid, "AGAIN");
         }
 
-        /// <summary>Clicks the second statement's <<Click Here>> after the first: its own challan box starts empty.</summary>
-        static IEnumerable<Func<bool>> SecondRow(Ui ui, string grid, string challans, string bsr)
+        /// <summary>Clicks another statement's <<Click Here>> after the first: its own challan box starts empty.</summary>
+        static IEnumerable<Func<bool>> OtherRow(Ui ui, string grid, string challans, string bsr, int row = 1, string label = "SECOND")
         {
-            ui.ClickCell(grid, 4, 1);
+            ui.ClickCell(grid, 4, row);
             yield return null;
             var combo = ui.Get<ComboBox>(challans);
-            Ui.Log("SECOND " + combo.Text + "|" + ui.Get<TextBox>(bsr).Text + "|" + string.Join(",", combo.Items.Cast<object>()));
+            Ui.Log(label + " " + combo.Text + "|" + ui.Get<TextBox>(bsr).Text + "|" + string.Join(",", combo.Items.Cast<object>()));
         }
 
         /// <summary>Request for the consolidated file of the first statement.</summary>
@@ -116,7 +116,8 @@ namespace TRACES.Tests
             foreach (var step in LoginTests.LogIn(ui)) yield return step;
             foreach (var step in Request(ui, "tblJustrpt", "msflxJustReport", "cmbChlnSRJS",
                 new[] { "txtBSRJS", "txtDepositAmtJS", "txtDepositDateJS", "txtPan1JS", "txtAmt1JS", "txtPan2JS" }, "btnSubmitJS", "Your request has been submitted. Request Number is ")) yield return step;
-            foreach (var step in SecondRow(ui, "msflxJustReport", "cmbChlnSRJS", "txtBSRJS")) yield return step;
+            foreach (var step in OtherRow(ui, "msflxJustReport", "cmbChlnSRJS", "txtBSRJS")) yield return step;
+            foreach (var step in OtherRow(ui, "msflxJustReport", "cmbChlnSRJS", "txtBSRJS", 3, "FOURTH")) yield return step;
         }
 
         [Fact]
@@ -130,6 +131,8 @@ namespace TRACES.Tests
                 Assert.Contains("request " + number + " just 26Q Q1 2019", StandIns.Read(site.SiteLog));
                 Assert.Contains(", request number " + number + ". Do you want to continue ?", log);
                 Assert.Contains("SECOND ||00201", log);
+                // Q4's only challan is of a section FormVerification lacks: the second challan query finds it.
+                Assert.Contains("FOURTH ||00401", log);
             }
         }
 
@@ -142,7 +145,7 @@ namespace TRACES.Tests
             Ui.Log("CONSOLIDATED " + string.Join(",", ui.Get<ComboBox>("cmbChallnSrno").Items.Cast<object>()));
             foreach (var step in Request(ui, "fraForm16ARequest", "mshflxForm16", "cmbChallnSrno16",
                 new[] { "txtBsrCode16", "txtChallamt16", "txtDateofDeposit16", "txtPan116", "txtDedAmt116", "txtPan216", "txtDedAmt216" }, "cmdConfirm16", "Your request has been submitted. Request Number is ")) yield return step;
-            foreach (var step in SecondRow(ui, "mshflxForm16", "cmbChallnSrno16", "txtBsrCode16")) yield return step;
+            foreach (var step in OtherRow(ui, "mshflxForm16", "cmbChallnSrno16", "txtBsrCode16")) yield return step;
             foreach (var step in LogInAgain(ui, "mshflxForm16")) yield return step;
         }
 
