@@ -270,6 +270,7 @@ namespace TRACES
             }
             catch
             {
+                MessageBox.Show(webBrowser1.DocumentTitle.ToString());
             }
             finally
             {

@@ -110,6 +110,10 @@ namespace TRACES.Tests
         {
             foreach (var step in LoginTests.LogIn(ui)) yield return step;
             foreach (var step in Statements(ui)) yield return step;
+            foreach (var step in LoginTests.ExpireSession(ui)) yield return step;
+            ui.ClickRadio("rbThreeMonths");
+            ui.Click("btnReturnView");
+            yield return ui.Saw("TRACES : Session expired");
         }
 
         /// <summary>Return status: the last three months, then the statement chosen by year, quarter and form.</summary>
@@ -133,7 +137,7 @@ namespace TRACES.Tests
         }
 
         [Fact]
-        public void Statement_status_shows_the_last_three_months_and_a_chosen_statement()
+        public void Statement_status_shows_the_last_three_months_and_a_chosen_statement_and_says_when_the_session_expired()
         {
             using (var site = new StandIns())
             {
@@ -144,6 +148,7 @@ namespace TRACES.Tests
                 Assert.Equal(1, log.Split('\n').Count(l => l.StartsWith("RECENT ")));
                 Assert.Contains("CHOSEN 110345678901234|Regular|2018-19|Q4|26Q|25-May-2019|Processed without defaults|", log);
                 Assert.Equal(1, log.Split('\n').Count(l => l.StartsWith("CHOSEN ")));
+                Assert.Contains("MSG  | TRACES : Session expired", log);
             }
         }
     }
