@@ -53,7 +53,7 @@ namespace TRACES
         
         private void dataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView1.Rows[e.RowIndex].Cells["Download Status"].Value.ToString() != "Available")
+            if (Convert.ToString(dataGridView1.Rows[e.RowIndex].Cells["Download Status"].Value) != "Available")
                 this.btnDownLoad.Enabled = false;
             else
                 this.btnDownLoad.Enabled = true;
@@ -61,7 +61,7 @@ namespace TRACES
 
         private void dataGridView1_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView1.Rows[e.RowIndex].Cells["Download Status"].Value.ToString() != "Available")
+            if (Convert.ToString(dataGridView1.Rows[e.RowIndex].Cells["Download Status"].Value) != "Available")
                 this.btnDownLoad.Enabled = false;
             else
                 this.btnDownLoad.Enabled = true;

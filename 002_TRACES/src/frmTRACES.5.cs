@@ -476,7 +476,7 @@ namespace TRACES
                 Process[] processCollection = Process.GetProcessesByName("Excel");
                 foreach (Process process in processCollection)
                 {
-                    if (ArryExcel.Contains(process.Id))
+                    if (!ArryExcel.Contains(process.Id))
                     {
                         strStoreProcessId = process.Id.ToString();
                     }
