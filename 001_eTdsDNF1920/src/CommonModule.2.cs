@@ -320,6 +320,7 @@ namespace eTdsDNF1920
 
                             DataSet ds = new DataSet();
                             ds.ReadXml(rateReader);
+                            rateReader.Close();
                             dtNRIRateMaster = ds.Tables["NRIRATES"];
                         }
                         dataView.Sort = "DeducteeStatus";

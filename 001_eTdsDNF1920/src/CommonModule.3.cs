@@ -23,7 +23,9 @@ namespace eTdsDNF1920
             try
             {
                 Thread.Sleep(Conversions.ToInteger(strThreadSleepValue));
-                PingReply reply = new Ping().Send("www.google.com", 0x1388);
+                PingReply reply;
+                using (Ping ping = new Ping())
+                    reply = ping.Send("www.google.com", 0x1388);
                 if (reply.Status == IPStatus.Success)
                 {
                     return true;
@@ -212,6 +214,7 @@ namespace eTdsDNF1920
             DataSet dataSet = new DataSet();
             XmlReader reader = XmlReader.Create(Application.StartupPath + @"\SalarySlab.xml", new XmlReaderSettings());
             set1.ReadXml(reader);
+            reader.Close();
             DataTable table = set1.Tables["Sheet1"];
             string[] textArray1 = new string[] { "TaxSlabID like '", Category, "%' AND TaxSlabRangeID='", strFinYear.Substring(0, 4) + "-" + strFinYear.Substring(0, 2) + strFinYear.Substring(4, 2), "'" };
             DataRow[] rows = table.Select(string.Concat(textArray1));
