@@ -14,7 +14,7 @@ for db in TdsPac saltds; do
     [ -f "$root/bin/Release/net48/$db.mdb" ] || (cd "$root/stubs/data" && csharp -r:Mono.Data.Sqlite -s createdb.cs $db.sql "$root/bin/Release/net48/$db.mdb")
 done
 # Stand-in for regedit: frmTRACES_Load would otherwise shell-execute json.reg, which Mono can't do.
-csharp -s "$root/stubs/regedit/regedit.cs" "$root/002_TRACES/json.reg"
+csharp -s "$root/stubs/regedit/regedit.cs" "$root/TRACES/json.reg"
 port=${TRACES_SITE_PORT:-8800}
 mono "$root/stubs/traces-site/bin/Release/net48/TracesSite.exe" "$root/stubs/traces-site/site.xml" "$port" > "$root/run/site.log" 2>&1 &
 stand_ins=$!

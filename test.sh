@@ -3,7 +3,7 @@
 set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
 dotnet build "$root/tests/TRACES.Tests" -c Release -nologo -v q
-csharp -s "$root/stubs/regedit/regedit.cs" "$root/002_TRACES/json.reg"
+csharp -s "$root/stubs/regedit/regedit.cs" "$root/TRACES/json.reg"
 Xvfb :77 -screen 0 1024x768x24 >/dev/null 2>&1 &
 xvfb=$!
 trap 'kill $xvfb' EXIT

@@ -11,7 +11,7 @@ using System.Drawing.Imaging;
 
 namespace TRACES
 {
-    public partial class frmTRACES : Form
+    partial class frmTRACES : Form
     {
         private void InitializeComponent()
         {

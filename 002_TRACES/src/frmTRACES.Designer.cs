@@ -1,8 +1,0 @@
-using System.Windows.Forms;
-
-namespace TRACES
-{
-    partial class frmTRACES : Form
-    {
-    }
-}
