@@ -17,7 +17,7 @@ namespace TRACES
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmTRACES));
             this.btnLogin = new System.Windows.Forms.Button();
-            this.cmdBack16 = new System.Windows.Forms.TabControl();
+            this.tabMain = new System.Windows.Forms.TabControl();
             this.TDSLogin = new System.Windows.Forms.TabPage();
             this.grpInfo = new System.Windows.Forms.GroupBox();
             this.label81 = new System.Windows.Forms.Label();
@@ -33,7 +33,7 @@ namespace TRACES
             this.label72 = new System.Windows.Forms.Label();
             this.btnRefresh = new System.Windows.Forms.Button();
             this.label71 = new System.Windows.Forms.Label();
-            this.webBrowser2 = new System.Windows.Forms.WebBrowser();
+            this.wbCaptcha = new System.Windows.Forms.WebBrowser();
             this.label67 = new System.Windows.Forms.Label();
             this.txtCode = new System.Windows.Forms.TextBox();
             this.chkRemember = new System.Windows.Forms.CheckBox();
@@ -127,7 +127,7 @@ namespace TRACES
             this.panel28 = new System.Windows.Forms.Panel();
             this.panel29 = new System.Windows.Forms.Panel();
             this.cmdConfirm16 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.cmdBack16 = new System.Windows.Forms.Button();
             this.label55 = new System.Windows.Forms.Label();
             this.label56 = new System.Windows.Forms.Label();
             this.label57 = new System.Windows.Forms.Label();
@@ -244,7 +244,7 @@ namespace TRACES
             this.tabDownload = new System.Windows.Forms.TabPage();
             this.btnView = new System.Windows.Forms.Button();
             this.btnDownLoad = new System.Windows.Forms.Button();
-            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.dgvDownload = new System.Windows.Forms.DataGridView();
             this.tblReturnStatus = new System.Windows.Forms.TabPage();
             this.grpReturnStatus = new System.Windows.Forms.GroupBox();
             this.btnReturnView = new System.Windows.Forms.Button();
@@ -264,7 +264,7 @@ namespace TRACES
             this.lblPlsWait = new System.Windows.Forms.Label();
             this.openFile = new System.Windows.Forms.OpenFileDialog();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.cmdBack16.SuspendLayout();
+            this.tabMain.SuspendLayout();
             this.TDSLogin.SuspendLayout();
             this.grpInfo.SuspendLayout();
             this.groupBox1.SuspendLayout();
@@ -286,7 +286,7 @@ namespace TRACES
             this.pnlJS.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.msflxJustReport)).BeginInit();
             this.tabDownload.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvDownload)).BeginInit();
             this.tblReturnStatus.SuspendLayout();
             this.grpReturnStatus.SuspendLayout();
             this.gbStatement.SuspendLayout();
@@ -306,26 +306,26 @@ namespace TRACES
             this.btnLogin.TabIndex = 16;
             this.btnLogin.Text = "Login";
             this.btnLogin.UseVisualStyleBackColor = true;
-            this.btnLogin.Click += new System.EventHandler(this.wb_Click);
+            this.btnLogin.Click += new System.EventHandler(this.btnLogin_Click);
             // 
-            // cmdBack16
+            // tabMain
             // 
-            this.cmdBack16.Controls.Add(this.TDSLogin);
-            this.cmdBack16.Controls.Add(this.RequestConsolidatedTDSTCSStatement);
-            this.cmdBack16.Controls.Add(this.tblPANVerify);
-            this.cmdBack16.Controls.Add(this.tblValidate197);
-            this.cmdBack16.Controls.Add(this.fraForm16ARequest);
-            this.cmdBack16.Controls.Add(this.tblJustrpt);
-            this.cmdBack16.Controls.Add(this.tabDownload);
-            this.cmdBack16.Controls.Add(this.tblReturnStatus);
-            this.cmdBack16.Controls.Add(this.tabPage1);
-            this.cmdBack16.Font = new System.Drawing.Font("Arial", 8F);
-            this.cmdBack16.Location = new System.Drawing.Point(10, 79);
-            this.cmdBack16.Name = "cmdBack16";
-            this.cmdBack16.SelectedIndex = 0;
-            this.cmdBack16.Size = new System.Drawing.Size(792, 339);
-            this.cmdBack16.TabIndex = 18;
-            this.cmdBack16.Click += new System.EventHandler(this.cmdBack16_Click);
+            this.tabMain.Controls.Add(this.TDSLogin);
+            this.tabMain.Controls.Add(this.RequestConsolidatedTDSTCSStatement);
+            this.tabMain.Controls.Add(this.tblPANVerify);
+            this.tabMain.Controls.Add(this.tblValidate197);
+            this.tabMain.Controls.Add(this.fraForm16ARequest);
+            this.tabMain.Controls.Add(this.tblJustrpt);
+            this.tabMain.Controls.Add(this.tabDownload);
+            this.tabMain.Controls.Add(this.tblReturnStatus);
+            this.tabMain.Controls.Add(this.tabPage1);
+            this.tabMain.Font = new System.Drawing.Font("Arial", 8F);
+            this.tabMain.Location = new System.Drawing.Point(10, 79);
+            this.tabMain.Name = "tabMain";
+            this.tabMain.SelectedIndex = 0;
+            this.tabMain.Size = new System.Drawing.Size(792, 339);
+            this.tabMain.TabIndex = 18;
+            this.tabMain.Click += new System.EventHandler(this.tabMain_Click);
             // 
             // TDSLogin
             // 
@@ -443,7 +443,7 @@ namespace TRACES
             this.groupBox1.Controls.Add(this.label72);
             this.groupBox1.Controls.Add(this.btnRefresh);
             this.groupBox1.Controls.Add(this.label71);
-            this.groupBox1.Controls.Add(this.webBrowser2);
+            this.groupBox1.Controls.Add(this.wbCaptcha);
             this.groupBox1.Controls.Add(this.label67);
             this.groupBox1.Controls.Add(this.txtCode);
             this.groupBox1.Controls.Add(this.chkRemember);
@@ -489,7 +489,7 @@ namespace TRACES
             this.btnRefresh.TabIndex = 27;
             this.btnRefresh.Text = "Refresh";
             this.btnRefresh.UseVisualStyleBackColor = true;
-            this.btnRefresh.Click += new System.EventHandler(this.button1_Click);
+            this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
             // 
             // label71
             // 
@@ -501,17 +501,17 @@ namespace TRACES
             this.label71.TabIndex = 29;
             this.label71.Text = "Verification code";
             // 
-            // webBrowser2
+            // wbCaptcha
             // 
-            this.webBrowser2.AllowNavigation = false;
-            this.webBrowser2.IsWebBrowserContextMenuEnabled = false;
-            this.webBrowser2.Location = new System.Drawing.Point(120, 99);
-            this.webBrowser2.MinimumSize = new System.Drawing.Size(20, 20);
-            this.webBrowser2.Name = "webBrowser2";
-            this.webBrowser2.ScrollBarsEnabled = false;
-            this.webBrowser2.Size = new System.Drawing.Size(169, 63);
-            this.webBrowser2.TabIndex = 28;
-            this.webBrowser2.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.webBrowser2_DocumentCompleted);
+            this.wbCaptcha.AllowNavigation = false;
+            this.wbCaptcha.IsWebBrowserContextMenuEnabled = false;
+            this.wbCaptcha.Location = new System.Drawing.Point(120, 99);
+            this.wbCaptcha.MinimumSize = new System.Drawing.Size(20, 20);
+            this.wbCaptcha.Name = "wbCaptcha";
+            this.wbCaptcha.ScrollBarsEnabled = false;
+            this.wbCaptcha.Size = new System.Drawing.Size(169, 63);
+            this.wbCaptcha.TabIndex = 28;
+            this.wbCaptcha.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.wbCaptcha_DocumentCompleted);
             // 
             // label67
             // 
@@ -1407,7 +1407,7 @@ namespace TRACES
             this.fraReqForm16.Controls.Add(this.panel28);
             this.fraReqForm16.Controls.Add(this.panel29);
             this.fraReqForm16.Controls.Add(this.cmdConfirm16);
-            this.fraReqForm16.Controls.Add(this.button2);
+            this.fraReqForm16.Controls.Add(this.cmdBack16);
             this.fraReqForm16.Controls.Add(this.label55);
             this.fraReqForm16.Controls.Add(this.label56);
             this.fraReqForm16.Controls.Add(this.label57);
@@ -1511,18 +1511,18 @@ namespace TRACES
             this.cmdConfirm16.UseVisualStyleBackColor = true;
             this.cmdConfirm16.Click += new System.EventHandler(this.cmdConfirm16_Click);
             // 
-            // button2
+            // cmdBack16
             // 
-            this.button2.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("button2.BackgroundImage")));
-            this.button2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.button2.Font = new System.Drawing.Font("Arial", 9F);
-            this.button2.Location = new System.Drawing.Point(578, 250);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(86, 34);
-            this.button2.TabIndex = 15;
-            this.button2.Text = "&Back";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.cmdBack16.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("cmdBack16.BackgroundImage")));
+            this.cmdBack16.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+            this.cmdBack16.Font = new System.Drawing.Font("Arial", 9F);
+            this.cmdBack16.Location = new System.Drawing.Point(578, 250);
+            this.cmdBack16.Name = "cmdBack16";
+            this.cmdBack16.Size = new System.Drawing.Size(86, 34);
+            this.cmdBack16.TabIndex = 15;
+            this.cmdBack16.Text = "&Back";
+            this.cmdBack16.UseVisualStyleBackColor = true;
+            this.cmdBack16.Click += new System.EventHandler(this.cmdBack16_Click);
             // 
             // label55
             // 
@@ -2632,7 +2632,7 @@ namespace TRACES
             // 
             this.tabDownload.Controls.Add(this.btnView);
             this.tabDownload.Controls.Add(this.btnDownLoad);
-            this.tabDownload.Controls.Add(this.dataGridView1);
+            this.tabDownload.Controls.Add(this.dgvDownload);
             this.tabDownload.Location = new System.Drawing.Point(4, 23);
             this.tabDownload.Name = "tabDownload";
             this.tabDownload.Padding = new System.Windows.Forms.Padding(3);
@@ -2668,22 +2668,22 @@ namespace TRACES
             this.btnDownLoad.Visible = false;
             this.btnDownLoad.Click += new System.EventHandler(this.btndownload_Click);
             // 
-            // dataGridView1
+            // dgvDownload
             // 
             // No new row: Mono's DataGridView, sizing columns to all cells, fails on the new row while it binds a list.
-            this.dataGridView1.AllowUserToAddRows = false;
-            this.dataGridView1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
-            this.dataGridView1.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
-            this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridView1.Location = new System.Drawing.Point(10, 8);
-            this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.RowTemplate.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.dataGridView1.Size = new System.Drawing.Size(762, 261);
-            this.dataGridView1.TabIndex = 1;
-            this.dataGridView1.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellClick);
-            this.dataGridView1.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
-            this.dataGridView1.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellEnter);
-            this.dataGridView1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
+            this.dgvDownload.AllowUserToAddRows = false;
+            this.dgvDownload.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dgvDownload.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
+            this.dgvDownload.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvDownload.Location = new System.Drawing.Point(10, 8);
+            this.dgvDownload.Name = "dgvDownload";
+            this.dgvDownload.RowTemplate.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            this.dgvDownload.Size = new System.Drawing.Size(762, 261);
+            this.dgvDownload.TabIndex = 1;
+            this.dgvDownload.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvDownload_CellClick);
+            this.dgvDownload.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvDownload_CellContentClick);
+            this.dgvDownload.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvDownload_CellEnter);
+            this.dgvDownload.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvDownload_CellValueChanged);
             // 
             // tblReturnStatus
             // 
@@ -2892,7 +2892,7 @@ namespace TRACES
             this.ClientSize = new System.Drawing.Size(810, 449);
             this.Controls.Add(this.pictureBox1);
             this.Controls.Add(this.label54);
-            this.Controls.Add(this.cmdBack16);
+            this.Controls.Add(this.tabMain);
             this.Controls.Add(this.lblPlsWait);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -2903,7 +2903,7 @@ namespace TRACES
             this.Text = "TRACES";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmTRACES_FormClosed);
             this.Load += new System.EventHandler(this.frmTRACES_Load);
-            this.cmdBack16.ResumeLayout(false);
+            this.tabMain.ResumeLayout(false);
             this.TDSLogin.ResumeLayout(false);
             this.TDSLogin.PerformLayout();
             this.grpInfo.ResumeLayout(false);
@@ -2935,7 +2935,7 @@ namespace TRACES
             this.pnlJS.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.msflxJustReport)).EndInit();
             this.tabDownload.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvDownload)).EndInit();
             this.tblReturnStatus.ResumeLayout(false);
             this.grpReturnStatus.ResumeLayout(false);
             this.grpReturnStatus.PerformLayout();

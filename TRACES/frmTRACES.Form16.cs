@@ -8,7 +8,7 @@ namespace TRACES
 {
     public partial class frmTRACES : System.Windows.Forms.Form 
     {
-        private bool IsElementExsist(string strElementID)
+        private bool IsElementExist(string strElementID)
         {
             try
             {
@@ -26,18 +26,18 @@ namespace TRACES
             b = !b;
             if (AppName != "DNF" && AppName != "DNF1" && AppName != "ETDSWIZARD")
             {
-                c.procTabLock(cmdBack16, "RequestConsolidatedTDSTCSStatement", b);
-                c.procTabLock(cmdBack16, "fraForm16ARequest", b);
-                c.procTabLock(cmdBack16, "tblJustrpt", b);
-                c.procTabLock(cmdBack16, "tabDownload", b);
+                c.procTabLock(tabMain, "RequestConsolidatedTDSTCSStatement", b);
+                c.procTabLock(tabMain, "fraForm16ARequest", b);
+                c.procTabLock(tabMain, "tblJustrpt", b);
+                c.procTabLock(tabMain, "tabDownload", b);
             }
         }
 
-        private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
+        private void dgvDownload_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             try
             {
-                if (dataGridView1.Rows[e.RowIndex].Cells["Download Status"].Value.ToString() != "Available")
+                if (dgvDownload.Rows[e.RowIndex].Cells["Download Status"].Value.ToString() != "Available")
                     this.btnDownLoad.Enabled = false;
                 else
                     this.btnDownLoad.Enabled = true;
@@ -46,27 +46,27 @@ namespace TRACES
             { }
         }
 
-        private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        private void dgvDownload_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
 
         }
         
-        private void dataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        private void dgvDownload_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (Convert.ToString(dataGridView1.Rows[e.RowIndex].Cells["Download Status"].Value) != "Available")
+            if (Convert.ToString(dgvDownload.Rows[e.RowIndex].Cells["Download Status"].Value) != "Available")
                 this.btnDownLoad.Enabled = false;
             else
                 this.btnDownLoad.Enabled = true;
         }
 
-        private void dataGridView1_CellEnter(object sender, DataGridViewCellEventArgs e)
+        private void dgvDownload_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (Convert.ToString(dataGridView1.Rows[e.RowIndex].Cells["Download Status"].Value) != "Available")
+            if (Convert.ToString(dgvDownload.Rows[e.RowIndex].Cells["Download Status"].Value) != "Available")
                 this.btnDownLoad.Enabled = false;
             else
                 this.btnDownLoad.Enabled = true;
         }
-        private void button1_Click(object sender, EventArgs e)
+        private void btnRefresh_Click(object sender, EventArgs e)
         {
             SetImage();
         }
@@ -135,7 +135,7 @@ namespace TRACES
                     webBrowser1.Document.GetElementById("clickKYC").InvokeMember("click");
                     Loading();
 
-                    if (!IsElementExsist("redirect")) return;
+                    if (!IsElementExist("redirect")) return;
                     webBrowser1.Document.GetElementById("redirect").InvokeMember("click");
                     Loading();
                     if (!HandleSuccessMessage())
@@ -150,7 +150,7 @@ namespace TRACES
             catch (Exception ex) { c.WriteLOG(ex.Message); }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void cmdBack16_Click(object sender, EventArgs e)
         {
               fraReqForm16.Visible = false;
 
@@ -214,10 +214,10 @@ namespace TRACES
             btnRefresh.Enabled = false;
 
             lblPlsWait.Visible = true;
-            webBrowser2.Refresh(WebBrowserRefreshOption.Completely);
-            webBrowser2.Navigate("https://www.tdscpc.gov.in/app/srv/GetCaptchaImg");
+            wbCaptcha.Refresh(WebBrowserRefreshOption.Completely);
+            wbCaptcha.Navigate("https://www.tdscpc.gov.in/app/srv/GetCaptchaImg");
             Application.DoEvents();
-            webBrowser2.Refresh(WebBrowserRefreshOption.Completely);
+            wbCaptcha.Refresh(WebBrowserRefreshOption.Completely);
 
    
 
@@ -227,7 +227,7 @@ namespace TRACES
 
             Application.DoEvents();
         }
-        private void webBrowser2_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        private void wbCaptcha_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         { 
             DocComplete1 = true;
         }

@@ -41,12 +41,12 @@ namespace TRACES
                 {
                     BlnIgnoreTransactions = false;
                 }
-                c.procTabLock(cmdBack16, "RequestConsolidatedTDSTCSStatement", false);
-                c.procTabLock(cmdBack16, "fraForm16ARequest", false);
-                c.procTabLock(cmdBack16, "tblJustrpt", false);
-                c.procTabLock(cmdBack16, "tabDownload", false);
-                c.procTabLock(cmdBack16, "tblValidate197", false);
-                c.procTabLock(cmdBack16, "tblPANVerify", false);
+                c.procTabLock(tabMain, "RequestConsolidatedTDSTCSStatement", false);
+                c.procTabLock(tabMain, "fraForm16ARequest", false);
+                c.procTabLock(tabMain, "tblJustrpt", false);
+                c.procTabLock(tabMain, "tabDownload", false);
+                c.procTabLock(tabMain, "tblValidate197", false);
+                c.procTabLock(tabMain, "tblPANVerify", false);
                 if (Environment.GetCommandLineArgs().Length != 0)
                 {
                     strOpConn = Environment.GetCommandLineArgs()[1].ToString();
@@ -68,23 +68,23 @@ namespace TRACES
                     }
                     else if (AppName == "ETDSWIZARD")
                     {
-                        this.cmdBack16.TabPages.Remove(tblPANVerify);
-                        this.cmdBack16.TabPages.Remove(tblValidate197);
-                        this.cmdBack16.TabPages.Remove(fraForm16ARequest);
-                        this.cmdBack16.TabPages.Remove(tblJustrpt);
+                        this.tabMain.TabPages.Remove(tblPANVerify);
+                        this.tabMain.TabPages.Remove(tblValidate197);
+                        this.tabMain.TabPages.Remove(fraForm16ARequest);
+                        this.tabMain.TabPages.Remove(tblJustrpt);
                         this.pnletdConsoFile.Visible = true;
 
                     }
                     else
                     {
-                        this.cmdBack16.TabPages.Remove(RequestConsolidatedTDSTCSStatement);
-                        this.cmdBack16.TabPages.Remove(fraForm16ARequest);
-                        this.cmdBack16.TabPages.Remove(tblJustrpt);
-                        this.cmdBack16.TabPages.Remove(tabDownload);
-                        this.cmdBack16.TabPages.Remove(tblReturnStatus);
+                        this.tabMain.TabPages.Remove(RequestConsolidatedTDSTCSStatement);
+                        this.tabMain.TabPages.Remove(fraForm16ARequest);
+                        this.tabMain.TabPages.Remove(tblJustrpt);
+                        this.tabMain.TabPages.Remove(tabDownload);
+                        this.tabMain.TabPages.Remove(tblReturnStatus);
                         if (ArrOpenConn[8] != "TdsPac" && ArrOpenConn[8] != "DNF1")
                         {
-                            this.cmdBack16.TabPages.Remove(tblValidate197);
+                            this.tabMain.TabPages.Remove(tblValidate197);
                         }
                     }
                     cmbFinYear.Items.Add("2007-08");
@@ -126,9 +126,9 @@ namespace TRACES
                     }
                     if (ArrOpenConn[8] == "TdsPac" || ArrOpenConn[8] == "saltds")
                     {
-                        this.cmdBack16.TabPages.Remove(tblValidate197);
-                        this.cmdBack16.TabPages.Remove(tblPANVerify);
-                        this.cmdBack16.TabPages.Remove(tblReturnStatus);
+                        this.tabMain.TabPages.Remove(tblValidate197);
+                        this.tabMain.TabPages.Remove(tblPANVerify);
+                        this.tabMain.TabPages.Remove(tblReturnStatus);
                     }
                     try
                     {

@@ -278,17 +278,17 @@ namespace TRACES
             }
         }
 
-        private void cmdBack16_Click(object sender, EventArgs e)
+        private void tabMain_Click(object sender, EventArgs e)
         {
-            if (cmdBack16.SelectedTab.Name == "tblPANVerify")
+            if (tabMain.SelectedTab.Name == "tblPANVerify")
             {
-                if (!blnStrart || !Convert.ToString(webBrowser1.Url).Contains("/app/ded/panverify.xhtml"))
+                if (!blnPanPageLoaded || !Convert.ToString(webBrowser1.Url).Contains("/app/ded/panverify.xhtml"))
                 {
                     DocComplete = false;
                     webBrowser1.Refresh();
                     webBrowser1.Navigate("https://www.tdscpc.gov.in/app/ded/panverify.xhtml");
                     Loading();
-                    blnStrart = true;
+                    blnPanPageLoaded = true;
                 }
             }
         }

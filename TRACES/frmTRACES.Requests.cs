@@ -178,10 +178,10 @@ namespace TRACES
             {
             if (!blnViewClick)
                 {
-                c.procTabLock(cmdBack16, "RequestConsolidatedTDSTCSStatement", false);
-                c.procTabLock(cmdBack16, "fraForm16ARequest", false);
-                c.procTabLock(cmdBack16, "tblJustrpt", false);
-                c.procTabLock(cmdBack16, "tabDownload", false);
+                c.procTabLock(tabMain, "RequestConsolidatedTDSTCSStatement", false);
+                c.procTabLock(tabMain, "fraForm16ARequest", false);
+                c.procTabLock(tabMain, "tblJustrpt", false);
+                c.procTabLock(tabMain, "tabDownload", false);
                 fraReqCon.Visible = false;
                 fraReqForm16a.Visible = false;
                 webBrowser1.Navigate("https://www.tdscpc.gov.in/app/logout.xhtml");
@@ -249,7 +249,7 @@ namespace TRACES
                     webBrowser1.Document.GetElementById("amt3").InnerText = c.TextToDecimal(txtDedAmt316a.Text);
                     webBrowser1.Document.GetElementById("clickKYC").InvokeMember("click");
                     Loading();
-                    if (!IsElementExsist("redirect"))
+                    if (!IsElementExist("redirect"))
                         return;
 
                     webBrowser1.Document.GetElementById("redirect").InvokeMember("click");
@@ -378,7 +378,7 @@ namespace TRACES
                     webBrowser1.Document.GetElementById("clickKYC").InvokeMember("click");
 
                     Loading();
-                    if (!IsElementExsist("redirect"))
+                    if (!IsElementExist("redirect"))
                         return;
 
                     webBrowser1.Document.GetElementById("redirect").InvokeMember("click");
@@ -548,8 +548,8 @@ namespace TRACES
             dtRequest.Columns.Remove("qtr");
             dtRequest.Columns.Remove("list");
             // Bound once its columns are final: Mono's DataGridView keeps the columns of a list that loses some.
-            dataGridView1.DataSource = dtRequest;
-            if (dataGridView1.Rows.Count > 0)
+            dgvDownload.DataSource = dtRequest;
+            if (dgvDownload.Rows.Count > 0)
                 {
                 btnDownLoad.Visible = true;
                 }
@@ -567,8 +567,8 @@ namespace TRACES
             }
         private void btndownload_Click(System.Object sender, System.EventArgs e)
             {
-            strDownLoadID = dataGridView1.CurrentRow.Cells[1].Value.ToString();
-            string strMsg = dataGridView1.CurrentRow.Cells["Download Status"].Value.ToString();
+            strDownLoadID = dgvDownload.CurrentRow.Cells[1].Value.ToString();
+            string strMsg = dgvDownload.CurrentRow.Cells["Download Status"].Value.ToString();
             if (strMsg.Trim() != "Available")
                 {
                 MessageBox.Show(strMsg, "Information", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -19,7 +19,7 @@ namespace TRACES
         bool DocComplete = false;
         bool DocComplete1 = false;
         public string[] ArrOpenConn = null;
-        public bool blnStrart = false;
+        public bool blnPanPageLoaded = false;
         bool blnBulkVerification = false;
         private string strPANVerifyErrorMsg;
         int tmp = 0;
@@ -48,7 +48,7 @@ namespace TRACES
         private System.ComponentModel.IContainer components = null;
 
         private Button btnLogin;
-        private TabControl cmdBack16;
+        private TabControl tabMain;
         private TabPage TDSLogin;
         private TabPage RequestConsolidatedTDSTCSStatement;
         internal Panel fraReqCon;
@@ -186,7 +186,7 @@ namespace TRACES
         internal Label label51;
         internal Label label53;
         public DataGridView msflxJustReport;
-        private DataGridView dataGridView1;
+        private DataGridView dgvDownload;
         private TabPage tabPage1;
         private Button btnDownLoad;
         private Button btnView;
@@ -201,7 +201,7 @@ namespace TRACES
         internal Panel panel28;
         internal Panel panel29;
         internal Button cmdConfirm16;
-        internal Button button2;
+        internal Button cmdBack16;
         internal Label label55;
         internal Label label56;
         internal Label label57;
@@ -234,7 +234,7 @@ namespace TRACES
         private Button btnRefresh;
         private Label label67;
         private TextBox txtCode;
-        private WebBrowser webBrowser2;
+        private WebBrowser wbCaptcha;
         private Label label71;
         internal Label lblPlsWait;
         private Label lblTAN;
@@ -308,9 +308,9 @@ namespace TRACES
 
         }
         #endregion Constructor
-        private void wb_Click(object sender, EventArgs e)
+        private void btnLogin_Click(object sender, EventArgs e)
         {
-            if (cmdBack16.SelectedTab.Name == "TDSLogin")
+            if (tabMain.SelectedTab.Name == "TDSLogin")
             {
                 if (btnLogin.Text == "Logout")
                 {
@@ -336,11 +336,11 @@ namespace TRACES
                     txtUserID.Enabled = true;
                     txtPassword.Enabled = true;
                     chkRemember.Enabled = true;
-                    dataGridView1.DataSource = new DataTable("Close");
+                    dgvDownload.DataSource = new DataTable("Close");
                     msflxConsolFile.DataSource = new DataTable("Close");
                     msflxJustReport.DataSource = new DataTable("Close");
                     mshflxForm16a.DataSource = new DataTable("Close");
-                    blnStrart = false;
+                    blnPanPageLoaded = false;
                     dtGridCertificate.DataSource = new DataTable("Close");
                     dtGridPanVerify.DataSource = new DataTable("Close");
                 }
@@ -382,7 +382,7 @@ namespace TRACES
                     {
                         return;
                     }
-                    if (IsElementExsist("userId") == false)
+                    if (IsElementExist("userId") == false)
                     {
                         MessageBox.Show("No response from website.Please try after sometime.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -432,29 +432,29 @@ namespace TRACES
                     lblPlsWait.Visible = false;
                     if (AppName != "DNF" && AppName != "DNF1" && AppName != "ETDSWIZARD")
                     {
-                        c.procTabLock(cmdBack16, "RequestConsolidatedTDSTCSStatement", true);
-                        c.procTabLock(cmdBack16, "fraForm16ARequest", true);
-                        c.procTabLock(cmdBack16, "tblJustrpt", true);
-                        c.procTabLock(cmdBack16, "tabDownload", true);
+                        c.procTabLock(tabMain, "RequestConsolidatedTDSTCSStatement", true);
+                        c.procTabLock(tabMain, "fraForm16ARequest", true);
+                        c.procTabLock(tabMain, "tblJustrpt", true);
+                        c.procTabLock(tabMain, "tabDownload", true);
                         if (ArrOpenConn[8] != "TdsPac" && ArrOpenConn[8] != "saltds")
                         {
-                            c.procTabLock(cmdBack16, "tblValidate197", true);
+                            c.procTabLock(tabMain, "tblValidate197", true);
                         }
                     }
                     if (AppName == "ETDSWIZARD")
                     {
-                        c.procTabLock(cmdBack16, "RequestConsolidatedTDSTCSStatement", true);
-                        c.procTabLock(cmdBack16, "tabDownload", true);
-                        c.procTabLock(cmdBack16, "tblReturnStatus", true);
+                        c.procTabLock(tabMain, "RequestConsolidatedTDSTCSStatement", true);
+                        c.procTabLock(tabMain, "tabDownload", true);
+                        c.procTabLock(tabMain, "tblReturnStatus", true);
                         pnletdConsoFile.Visible = true;
                         pnletdConsoFile.BringToFront();
                     }
                     if (ArrOpenConn[8] != "TdsPac" && ArrOpenConn[8] != "saltds" && AppName != "ETDSWIZARD")
                     {
-                        c.procTabLock(cmdBack16, "tblPANVerify", true);
+                        c.procTabLock(tabMain, "tblPANVerify", true);
                         if (ArrOpenConn[8] == "DNF1")
                         {
-                            c.procTabLock(cmdBack16, "tblValidate197", true);
+                            c.procTabLock(tabMain, "tblValidate197", true);
                         }
                     }
                     webBrowser1.Navigate("https://www.tdscpc.gov.in/app/");

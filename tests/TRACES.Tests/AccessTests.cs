@@ -69,7 +69,7 @@ namespace TRACES.Tests
             ui.ClickTab("tabDownload");
             ui.Click("btnView");
             yield return null;
-            ui.LogRows("dataGridView1", "DOWNLOADS");
+            ui.LogRows("dgvDownload", "DOWNLOADS");
         }
 
         [Fact]

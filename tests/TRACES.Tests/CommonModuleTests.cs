@@ -94,7 +94,7 @@ namespace TRACES.Tests
 
         public static IEnumerable<Func<bool>> OpenEfilingThenCsi(Ui ui)
         {
-            yield return ui.Loaded("webBrowser2");
+            yield return ui.Loaded("wbCaptcha");
             CommonModule.WebPageLoad();
             yield return () => CommonModule.pIE1.ReadyState == WebBrowserReadyState.Complete;
             Ui.Log("PIE1 " + CommonModule.pIE1.Url + " " + CommonModule.pIE1.Document.Title);

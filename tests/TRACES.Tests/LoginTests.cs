@@ -16,7 +16,7 @@ namespace TRACES.Tests
         /// <summary>Logs in with the code the site shows, as a user reading it would.</summary>
         public static IEnumerable<Func<bool>> LogIn(Ui ui, bool remember = false)
         {
-            yield return ui.Loaded("webBrowser2");
+            yield return ui.Loaded("wbCaptcha");
             ui.Type("txtUserID", "DEDUCTOR1");
             ui.Type("txtPassword", "Traces@123");
             ui.Type("txtCode", StandIns.Captcha());
@@ -35,8 +35,8 @@ namespace TRACES.Tests
 
         public static IEnumerable<Func<bool>> CheckFieldsThenLogIn(Ui ui)
         {
-            yield return ui.Loaded("webBrowser2");
-            Ui.Log("CAPTCHA " + ui.Get<WebBrowser>("webBrowser2").Document.Images.Count);
+            yield return ui.Loaded("wbCaptcha");
+            Ui.Log("CAPTCHA " + ui.Get<WebBrowser>("wbCaptcha").Document.Images.Count);
             ui.Click("btnLogin");
             yield return ui.Saw("Please enter UserID");
             ui.Type("txtUserID", "DEDUCTOR1");
@@ -68,7 +68,7 @@ namespace TRACES.Tests
 
         public static IEnumerable<Func<bool>> RefreshThenLogIn(Ui ui)
         {
-            yield return ui.Loaded("webBrowser2");
+            yield return ui.Loaded("wbCaptcha");
             Ui.Log("FIRST " + StandIns.Captcha());
             ui.Click("btnRefresh");
             foreach (var step in LogIn(ui)) yield return step;

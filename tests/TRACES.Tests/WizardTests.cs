@@ -81,8 +81,8 @@ namespace TRACES.Tests
             ui.ClickTab("tabDownload");
             ui.Click("btnView");
             yield return null;
-            ui.LogRows("dataGridView1", "DOWNLOADS");
-            ui.ClickCell("dataGridView1", 1, 0);
+            ui.LogRows("dgvDownload", "DOWNLOADS");
+            ui.ClickCell("dgvDownload", 1, 0);
             ui.Click("btnDownLoad");
             yield return ui.Loaded("webBrowser1");
         }
