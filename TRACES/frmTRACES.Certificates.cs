@@ -12,11 +12,6 @@ namespace TRACES
     {
         private const RegexOptions HtmlOptions = RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline;
 
-        private static string SqlValue(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
-
         private void btnBulkVerification_Click(object sender, EventArgs e)
         {
             btnBulkVerification.Enabled = false;
@@ -243,9 +238,8 @@ namespace TRACES
 
             if (!string.IsNullOrEmpty(dtGridCertificate[7, RowIndex].Value.ToString().Trim().ToUpper()))
             {
-                strSql = "select * from lowerrate where Cocd +DeducteeCode ='" + SqlValue(CoCd) + SqlValue(dtGridCertificate[0, RowIndex].Value) + "' and AOCert ='" + SqlValue(dtGridCertificate[7, RowIndex].Value) + "'";
-                DataSet dsCert = new DataSet();
-                dsCert = c.DsConn(ArrOpenConn[0], strSql);
+                strSql = "select * from lowerrate where Cocd +DeducteeCode ='" + SqlText(CoCd) + SqlText(dtGridCertificate[0, RowIndex].Value) + "' and AOCert ='" + SqlText(dtGridCertificate[7, RowIndex].Value) + "'";
+                DataSet dsCert = c.DsConn(ArrOpenConn[0], strSql);
                 if (dsCert.Tables[0].Rows.Count > 0)
                 {
                     DataRow drCert = dsCert.Tables[0].Rows[0];
@@ -284,9 +278,8 @@ namespace TRACES
 
             if (dtGridCertificate[2, RowIndex].Value.ToString().Trim().ToUpper() == dtGridCertificate[7, RowIndex].Value.ToString().Trim().ToUpper())
             {
-                strSql = "select * from lowerrate where Cocd +DeducteeCode ='" + SqlValue(CoCd) + SqlValue(dtGridCertificate[0, RowIndex].Value) + "' and TDSCode ='" + SqlValue(dtGridCertificate[12, RowIndex].Value) + "' and AOCert ='" + SqlValue(dtGridCertificate[7, RowIndex].Value) + "' and '" + Convert.ToDateTime(dtGridCertificate[9, RowIndex].Value).ToString("MM/dd/yyyy") + "' >= FromDate and ToDate >= '" + Convert.ToDateTime(dtGridCertificate[11, RowIndex].Value).ToString("MM/dd/yyyy") + "'";
-                DataSet dsRange = new DataSet();
-                dsRange = c.DsConn(ArrOpenConn[0], strSql);
+                strSql = "select * from lowerrate where Cocd +DeducteeCode ='" + SqlText(CoCd) + SqlText(dtGridCertificate[0, RowIndex].Value) + "' and TDSCode ='" + SqlText(dtGridCertificate[12, RowIndex].Value) + "' and AOCert ='" + SqlText(dtGridCertificate[7, RowIndex].Value) + "' and '" + Convert.ToDateTime(dtGridCertificate[9, RowIndex].Value).ToString("MM/dd/yyyy") + "' >= FromDate and ToDate >= '" + Convert.ToDateTime(dtGridCertificate[11, RowIndex].Value).ToString("MM/dd/yyyy") + "'";
+                DataSet dsRange = c.DsConn(ArrOpenConn[0], strSql);
                 if (dsRange.Tables[0].Rows.Count == 0)
                 {
                     dtGridCertificate[6, RowIndex].Value = dtGridCertificate[6, RowIndex].Value == (object)"" ? "Certificate not in Valid date range" : dtGridCertificate[6, RowIndex].Value?.ToString() + ",Certificate not in Valid date range";
@@ -295,9 +288,8 @@ namespace TRACES
 
                 if (rdDeducteeCertificate.Checked)
                 {
-                    strSql = "select sum(t.PaymentAmt) as ActualConsume from DeducteeMaster d inner join Transactions t on d.Cocd+d.DeducteeCode = t.Cocd +t.DeducteeCode inner join LowerRate l on t.Cocd+t.DeducteeCode = l.Cocd +l.DeducteeCode where  t.Cocd +t.DeducteeCode ='" + SqlValue(CoCd) + SqlValue(dtGridCertificate[0, RowIndex].Value) + "' and t.DateDeducted between '" + SqlValue(dtGridCertificate[9, RowIndex].Value) + "' and '" + SqlValue(dtGridCertificate[11, RowIndex].Value) + "' and l.AOCert ='" + SqlValue(dtGridCertificate[7, RowIndex].Value) + "' and t.TDSCode ='" + SqlValue(dtGridCertificate[12, RowIndex].Value) + "' and d.PAN ='" + SqlValue(dtGridCertificate[3, RowIndex].Value) + "' and t.ReasonLN='A'";
-                    DataSet dsConsume = new DataSet();
-                    dsConsume = c.DsConn(ArrOpenConn[0], strSql);
+                    strSql = "select sum(t.PaymentAmt) as ActualConsume from DeducteeMaster d inner join Transactions t on d.Cocd+d.DeducteeCode = t.Cocd +t.DeducteeCode inner join LowerRate l on t.Cocd+t.DeducteeCode = l.Cocd +l.DeducteeCode where  t.Cocd +t.DeducteeCode ='" + SqlText(CoCd) + SqlText(dtGridCertificate[0, RowIndex].Value) + "' and t.DateDeducted between '" + SqlText(dtGridCertificate[9, RowIndex].Value) + "' and '" + SqlText(dtGridCertificate[11, RowIndex].Value) + "' and l.AOCert ='" + SqlText(dtGridCertificate[7, RowIndex].Value) + "' and t.TDSCode ='" + SqlText(dtGridCertificate[12, RowIndex].Value) + "' and d.PAN ='" + SqlText(dtGridCertificate[3, RowIndex].Value) + "' and t.ReasonLN='A'";
+                    DataSet dsConsume = c.DsConn(ArrOpenConn[0], strSql);
                     if (dsConsume.Tables[0].Rows.Count > 0)
                     {
                         if (string.IsNullOrEmpty(dsConsume.Tables[0].Rows[0][0].ToString()))
@@ -325,8 +317,7 @@ namespace TRACES
         private void FillTracesValueInGridCertificateNumber(DataTable dt, int RowIndex, string strCertNo, string strDeducteeCode, string strDeducteeName)
         {
             bool blnFound = false;
-            DataTable dtGrid = new DataTable();
-            dtGrid = (DataTable)dtGridCertificate.DataSource;
+            DataTable dtGrid = (DataTable)dtGridCertificate.DataSource;
             dtGrid.AcceptChanges();
 
             if (rdBasedOnExcel.Checked)

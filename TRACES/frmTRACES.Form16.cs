@@ -177,10 +177,8 @@ namespace TRACES
             catch (Exception ex) { return; }
 
                     string strsql ;
-                strsql = "";
                 strsql ="select max(RequestDt) as RequestDt1,RequestNo from RequestDetail Where RequestType='4' and FormNo='" + SqlText(mshflxForm16.Rows[e.RowIndex].Cells[1].Value) + "' And Quarter='" + SqlText(mshflxForm16.Rows[e.RowIndex].Cells[0].Value) + "' Group by RequestNo";
-                    DataSet dt1 = new DataSet();
-                    dt1 = c.DsConn(ArrOpenConn[0], strsql);
+                    DataSet dt1 = c.DsConn(ArrOpenConn[0], strsql);
                 if (dt1.Tables[0].Rows.Count > 0)
                 {
                     if (MessageBox.Show("The last request no was sent on " + dt1.Tables[0].Rows[0]["RequestDt1"].ToString() + " , request number " + dt1.Tables[0].Rows[0]["RequestNo"].ToString() + ". Do you want to continue ?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)

@@ -56,11 +56,11 @@ namespace TRACES
                     {
                         CoCd = ArrOpenConn[9];
                     }
-                    ExcelFileNm = (string)ArrOpenConn[2];
-                    AppName = (string)ArrOpenConn[8];
-                    strTAN = (string)ArrOpenConn[7];
+                    ExcelFileNm = ArrOpenConn[2];
+                    AppName = ArrOpenConn[8];
+                    strTAN = ArrOpenConn[7];
                     lblTAN.Text = strTAN;
-                    dbtype = (string)ArrOpenConn[0];
+                    dbtype = ArrOpenConn[0];
 
                     if (AppName != "DNF" && AppName != "DNF1" && AppName != "ETDSWIZARD")
                     {
@@ -247,8 +247,7 @@ namespace TRACES
                 string strQuery = "";
 
                 strQuery = "select max(RequestDt) as RequestDt1,RequestNo from RequestDetail Where RequestType='1' and FormNo='" + msflxConsolFile.Rows[e.RowIndex].Cells[1].Value?.ToString() + "' And Quarter='" + msflxConsolFile.Rows[e.RowIndex].Cells[0].Value?.ToString() + "' Group by RequestNo";
-                DataSet DsChallanSelection = new DataSet();
-                DsChallanSelection = c.DsConn(ArrOpenConn[0], strQuery);
+                DataSet DsChallanSelection = c.DsConn(ArrOpenConn[0], strQuery);
                 if (DsChallanSelection.Tables[0].Rows.Count > 0)
                 {
                     if (System.Windows.Forms.MessageBox.Show("The last request no was sent on " + DsChallanSelection.Tables[0].Rows[0]["RequestDt1"].ToString() + " , request number " + DsChallanSelection.Tables[0].Rows[0]["RequestNo"].ToString() + ". Do you want to continue ?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
@@ -354,8 +353,7 @@ namespace TRACES
             string strQuery = "";
 
             strQuery = "select max(RequestDt) as RequestDt1,RequestNo from RequestDetail Where RequestType='2' and FormNo='" + mshflxForm16a.Rows[e.RowIndex].Cells[1].Value?.ToString() + "' And Quarter='" + mshflxForm16a.Rows[e.RowIndex].Cells[0].Value?.ToString() + "' Group by RequestNo";
-            DataSet DsChallanSelection = new DataSet();
-            DsChallanSelection = c.DsConn(ArrOpenConn[0], strQuery);
+            DataSet DsChallanSelection = c.DsConn(ArrOpenConn[0], strQuery);
             if (DsChallanSelection.Tables[0].Rows.Count > 0)
             {
                 if (System.Windows.Forms.MessageBox.Show("The last request no was sent on " + DsChallanSelection.Tables[0].Rows[0]["RequestDt1"].ToString() + " , request number " + DsChallanSelection.Tables[0].Rows[0]["RequestNo"].ToString() + ". Do you want to continue ?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)

@@ -203,7 +203,6 @@ namespace TRACES
                     Encoding enc = Encoding.GetEncoding(1254);
                     string uploadpath = Application.StartupPath + "/" + strFilename;
                     strContent = "1 - Successful";
-                    Encoding enc1 = Encoding.GetEncoding(1254);
                     Byte[] buffer = enc.GetBytes(strContent);
                     uploadpath = Application.StartupPath + "/MSG_" + strFilename;
                     FileStream fs = new FileStream(uploadpath, FileMode.Create, FileAccess.Write);
@@ -244,7 +243,6 @@ namespace TRACES
                         fs.Dispose();
                     }
                     strContent = "2 - " + e.Message;
-                    Encoding enc = Encoding.GetEncoding(1254);
                     buffer = enc1.GetBytes(strContent);
                     uploadpath = Application.StartupPath + "/MSG_" + strFilename;
                     FileStream fs1 = new FileStream(uploadpath, FileMode.Create, FileAccess.Write);
@@ -294,13 +292,10 @@ namespace TRACES
         }
         private void btnValidate_Click(object sender, EventArgs e)
         {
-            string strPAN;
-            string strCertNo;
             if (blnBulkVerification)
             {
                 for (int i = 0; i < dtGridCertificate.Rows.Count - 1; i++)
                 {
-                    strCertNo = "";
                     if (dtGridCertificate[0, i].Value != null && dtGridCertificate[0, i].Value != "")
                     {
                         ValidateCertificate(i);
@@ -405,7 +400,7 @@ namespace TRACES
                     MySheet.Cells[iStart, "D"] = dtGridPanVerify.Rows[i].Cells[6].Value.ToString();
 
                     if (dtGridPanVerify.Rows[i].Cells[6].Value.ToString() == "Already Verified")
-                    { intAlreadyVerPan = intAlreadyVerPan + +1; }
+                    { intAlreadyVerPan = intAlreadyVerPan + 1; }
                     //if pan exists set them as verified
                     else if (dtGridPanVerify.Rows[i].Cells[6].Value.ToString() == "Active")
                     {
@@ -416,7 +411,7 @@ namespace TRACES
                         intNotPresentPan = intNotPresentPan + 1;
                     }
                     else if (dtGridPanVerify.Rows[i].Cells[6].Value.ToString() == "Active")
-                    { intVerifiedPan = intVerifiedPan + +1; }
+                    { intVerifiedPan = intVerifiedPan + 1; }
                     MySheet.get_Range("A" + iStart.ToString() + ":D" + iStart + "").Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
                     MySheet.get_Range("A" + iStart + "", "D" + iStart + "").Cells.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlMedium, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
                     iStart = iStart + 1;
@@ -579,18 +574,18 @@ namespace TRACES
             string strSelect = "";
             strSelect = "Select DeducteeMaster.DeducteeCode,DeducteeName,'' as CertificateNo,PAN,'<<Click Here>>' as Verify,'" + Convert.ToString(ArrOpenConn[6]).Replace("'", "''") + "' as FY,'' as Reason,'' as [Traces Certificate Number],'' as [Traces Deductee Name],'' as [Valid From],'' as CancelDate,'' as [ValidUp to],'' as Section,'' as TDSRate,'' as [Certificate Limit],'' as [TracesAmount Consumed],'' as [Amount Consumed],'' as [Balance Amount] from DeducteeMaster inner join LowerRate on DeducteeMaster.deducteecode=LowerRate.deducteecode where 1<>1";
             dt = c.FillDataGrid(strSelect, strOpConn).Tables[0];
-            string Provider = "";
+            string strExcelConn = "";
             DataTable MyExcelData = new DataTable();
             DataTable DeducteeCode = new DataTable();
             OleDbDataAdapter da = new OleDbDataAdapter();
             int iRow = 0;
             string strExtension = System.IO.Path.GetExtension(txtFile.Text.ToString());
             if (strExtension.ToUpper() == ".XLS")
-                Provider = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + txtFile.Text.ToString() + ";Extended Properties='Excel 8.0;HDR=NO;IMEX=1'";
+                strExcelConn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + txtFile.Text.ToString() + ";Extended Properties='Excel 8.0;HDR=NO;IMEX=1'";
             else if (strExtension.ToUpper() == ".XLSX")
-                Provider = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + txtFile.Text.ToString() + ";Extended Properties='Excel 12.0 Xml;HDR=NO;IMEX=1'";
+                strExcelConn = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + txtFile.Text.ToString() + ";Extended Properties='Excel 12.0 Xml;HDR=NO;IMEX=1'";
             string strQuery = "Select * From [Sheet1$]";
-            using (OleDbDataAdapter oda = new OleDbDataAdapter(strQuery, Provider))
+            using (OleDbDataAdapter oda = new OleDbDataAdapter(strQuery, strExcelConn))
             {
                 oda.Fill(MyExcelData);
 

@@ -425,11 +425,8 @@ namespace TRACES
                 }
 
             string strSql;
-            DataSet dsTmp = new DataSet();
-            strSql = "";
             strSql = "select max(RequestDt) as RequestDt1,RequestNo from RequestDetail Where RequestType='3' and FormNo='" + SqlText(msflxJustReport.Rows[e.RowIndex].Cells[1].Value) + "' And Quarter='" + SqlText(msflxJustReport.Rows[e.RowIndex].Cells[0].Value) + "' Group by RequestNo";
-            dsTmp = new DataSet();
-            dsTmp = c.DsConn(ArrOpenConn[0], strSql);
+            DataSet dsTmp = c.DsConn(ArrOpenConn[0], strSql);
             if (dsTmp.Tables[0].Rows.Count > 0)
                 {
                 if ((MessageBox.Show("The last request no was sent on " + dsTmp.Tables[0].Rows[0]["RequestDt1"].ToString() + " , request number " + dsTmp.Tables[0].Rows[0]["RequestNo"].ToString() + ". Do you want to continue ?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No))
@@ -500,7 +497,6 @@ namespace TRACES
         private void btnView_Click(System.Object sender, System.EventArgs e)
             {
             webBrowser1.Refresh(WebBrowserRefreshOption.Completely);
-            tmp = tmp + 1;
             webBrowser1.Navigate("https://www.tdscpc.gov.in/app/ded/filedownload.xhtml");
             DocComplete = false;
 

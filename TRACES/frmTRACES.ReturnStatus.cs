@@ -180,7 +180,6 @@ namespace TRACES
                 if ((rbThreeMonths.Checked) == true)
                 {
                     this.webBrowser1.Refresh(WebBrowserRefreshOption.Completely);
-                    tmp = tmp + 1;
                     this.webBrowser1.Navigate("https://www.tdscpc.gov.in/app/ded/prevstmtstatus.xhtml");
                     this.DocComplete = false;
                     Loading();

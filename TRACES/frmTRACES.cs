@@ -21,8 +21,6 @@ namespace TRACES
         public string[] ArrOpenConn = null;
         public bool blnPanPageLoaded = false;
         bool blnBulkVerification = false;
-        private string strPANVerifyErrorMsg;
-        int tmp = 0;
 
         private bool blnLoginSuccess = true;
         private bool blnLoginClick = true;
@@ -38,8 +36,6 @@ namespace TRACES
         string strStoreProcessId = "";
 
         public bool BlnIgnoreTransactions = false;
-        private bool IsACEDriver = false;
-        private string Provider = "Microsoft.Jet.OLEDB.4.0";
         public static string AppName = "";
         public static string dbtype = "";
         private string CoCd;
