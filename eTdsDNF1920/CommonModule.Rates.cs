@@ -55,7 +55,7 @@ namespace eTdsDNF1920
                 {
                     condition = Operators.CompareString(strFormNo, "26Q", false) == 0 | Operators.CompareString(strFormNo, "27EQ", false) == 0 | Operators.CompareString(strFormNo, "27Q", false) == 0;
                     if (condition)
-                        dataView.RowFilter = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject("DeducteeStatus = '", RuntimeHelpers.GetObjectValue(dtRateMaster.Rows[rateIndex]["DeducteeStatus"])), "' And Section = '"), RuntimeHelpers.GetObjectValue(dtRateMaster.Rows[rateIndex]["Section"])), "'"));
+                        dataView.RowFilter = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject("DeducteeStatus = '", dtRateMaster.Rows[rateIndex]["DeducteeStatus"]), "' And Section = '"), dtRateMaster.Rows[rateIndex]["Section"]), "'"));
 
                     int lastRow = dataView.Count - 1;
                     int rowIndex = 0;
@@ -146,7 +146,7 @@ namespace eTdsDNF1920
                                                 }
                                                 else
                                                 {
-                                                    dataView[rowIndex]["PrescribedRate"] = RuntimeHelpers.GetObjectValue(dtRateMaster.Rows[rateIndex]["Rate"]);
+                                                    dataView[rowIndex]["PrescribedRate"] = dtRateMaster.Rows[rateIndex]["Rate"];
                                                 }
                                             }
                                         }
@@ -157,12 +157,12 @@ namespace eTdsDNF1920
                             {
                                 condition = Conversions.ToBoolean(Operators.OrObject(Operators.CompareObjectEqual(dataView[rowIndex]["PANStatus"], "I", false), Operators.CompareObjectEqual(dataView[rowIndex]["PANStatus"], "N", false)));
                                 if (condition)
-                                    dataView[rowIndex]["PrescribedRate"] = RuntimeHelpers.GetObjectValue(dtRateMaster.Rows[rateIndex]["Rate"]);
+                                    dataView[rowIndex]["PrescribedRate"] = dtRateMaster.Rows[rateIndex]["Rate"];
                                 else
                                 {
                                     condition = Conversions.ToBoolean(Operators.AndObject(Operators.OrObject(Operators.CompareObjectEqual(dataView[rowIndex]["PANStatus"], "V", false), Operators.CompareObjectEqual(dataView[rowIndex]["PANStatus"], "X", false)), Operators.CompareObjectNotEqual(dataView[rowIndex]["Remark1"], "", false)));
                                     if (condition)
-                                        dataView[rowIndex]["PrescribedRate"] = RuntimeHelpers.GetObjectValue(dataView[rowIndex]["Rate"]);
+                                        dataView[rowIndex]["PrescribedRate"] = dataView[rowIndex]["Rate"];
                                 }
                             }
                         }
@@ -193,17 +193,17 @@ namespace eTdsDNF1920
 
                         condition = Operators.ConditionalCompareObjectGreater(dataView[rowIndex]["DelayedDedMonth"], 0, false);
                         if (condition)
-                            dataView[rowIndex]["DelayedDedAmt"] = Math.Round(((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["Deposit"])) - (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["Deposit"])) % 100d)) * 0.12) * (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["DelayedDedMonth"])) / 12d));
+                            dataView[rowIndex]["DelayedDedAmt"] = Math.Round(((Conversion.Val(dataView[rowIndex]["Deposit"]) - (Conversion.Val(dataView[rowIndex]["Deposit"]) % 100d)) * 0.12) * (Conversion.Val(dataView[rowIndex]["DelayedDedMonth"]) / 12d));
                         condition = Operators.ConditionalCompareObjectGreater(dataView[rowIndex]["DelayedDepMonth"], 0, false);
                         if (condition)
                         {
                             match = Operators.CompareString(strFinYear, "201011", false) != 0;
                             if (match)
                             {
-                                dataView[rowIndex]["DelayedDepAmt"] = Math.Round(((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["Deposit"])) - (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["Deposit"])) % 100d)) * 0.18) * (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["DelayedDepMonth"])) / 12d));
+                                dataView[rowIndex]["DelayedDepAmt"] = Math.Round(((Conversion.Val(dataView[rowIndex]["Deposit"]) - (Conversion.Val(dataView[rowIndex]["Deposit"]) % 100d)) * 0.18) * (Conversion.Val(dataView[rowIndex]["DelayedDepMonth"]) / 12d));
                                 condition = Operators.CompareString(dataView[rowIndex]["DatePayment"].ToString().Substring(2, 2), "03", false) == 0 & Operators.CompareString(dataView[rowIndex]["DatePayment"].ToString().Substring(4, 4), "2020", false) == 0;
                                 if (condition)
-                                    dataView[rowIndex]["DelayedDepAmt"] = Math.Round(((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["Deposit"])) - (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["Deposit"])) % 100d)) * 0.09) * (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["DelayedDepMonth"])) / 12d));
+                                    dataView[rowIndex]["DelayedDepAmt"] = Math.Round(((Conversion.Val(dataView[rowIndex]["Deposit"]) - (Conversion.Val(dataView[rowIndex]["Deposit"]) % 100d)) * 0.09) * (Conversion.Val(dataView[rowIndex]["DelayedDepMonth"]) / 12d));
                             }
                             else
                             {
@@ -215,7 +215,7 @@ namespace eTdsDNF1920
                                 condition = DateAndTime.DateDiff(DateInterval.Month, cutOffDate, deductedDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) > 0L & DateAndTime.DateDiff(DateInterval.Month, cutOffDate, challanDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) > 0L;
                                 if (condition)
                                 {
-                                    delayedDepositAmount = Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["Deposit"])) * 0.18) * (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["DelayedDepMonth"])) / 12d), MidpointRounding.AwayFromZero);
+                                    delayedDepositAmount = Math.Round((Conversion.Val(dataView[rowIndex]["Deposit"]) * 0.18) * (Conversion.Val(dataView[rowIndex]["DelayedDepMonth"]) / 12d), MidpointRounding.AwayFromZero);
                                 }
                                 else
                                 {
@@ -223,15 +223,15 @@ namespace eTdsDNF1920
                                     if (condition)
                                     {
                                         int monthsBefore = new TRACES.Common().MonthDifference("30062010", Conversions.ToString(dataView[rowIndex]["DateDeducted"]), "");
-                                        delayedDepositAmount = Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["Deposit"])) * 0.12) * (monthsBefore / 12d), MidpointRounding.AwayFromZero);
-                                        delayedDepositAmount = delayedDepositAmount + Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["Deposit"])) * 0.18) * ((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["DelayedDepMonth"])) - monthsBefore) / 12d), MidpointRounding.AwayFromZero);
+                                        delayedDepositAmount = Math.Round((Conversion.Val(dataView[rowIndex]["Deposit"]) * 0.12) * (monthsBefore / 12d), MidpointRounding.AwayFromZero);
+                                        delayedDepositAmount = delayedDepositAmount + Math.Round((Conversion.Val(dataView[rowIndex]["Deposit"]) * 0.18) * ((Conversion.Val(dataView[rowIndex]["DelayedDepMonth"]) - monthsBefore) / 12d), MidpointRounding.AwayFromZero);
                                     }
                                     else
                                     {
                                         condition = DateAndTime.DateDiff(DateInterval.Month, deductedDate, cutOffDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) >= 0L & DateAndTime.DateDiff(DateInterval.Month, challanDate, cutOffDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) >= 0L;
                                         if (condition)
                                         {
-                                            delayedDepositAmount = Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["Deposit"])) * 0.12) * (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["DelayedDepMonth"])) / 12d), MidpointRounding.AwayFromZero);
+                                            delayedDepositAmount = Math.Round((Conversion.Val(dataView[rowIndex]["Deposit"]) * 0.12) * (Conversion.Val(dataView[rowIndex]["DelayedDepMonth"]) / 12d), MidpointRounding.AwayFromZero);
                                         }
                                     }
                                 }
@@ -239,7 +239,7 @@ namespace eTdsDNF1920
                             }
                         }
 
-                        dataView[rowIndex]["TotInterest"] = Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["DelayedDedAmt"])) + Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[rowIndex]["DelayedDepAmt"]));
+                        dataView[rowIndex]["TotInterest"] = Conversion.Val(dataView[rowIndex]["DelayedDedAmt"]) + Conversion.Val(dataView[rowIndex]["DelayedDepAmt"]);
 
                         condition = Operators.CompareString(strFormNo, "26Q", false) == 0 | Operators.CompareString(strFormNo, "27EQ", false) == 0 | Operators.CompareString(strFormNo, "27Q", false) == 0;
                         if (condition)
@@ -361,10 +361,10 @@ namespace eTdsDNF1920
                                             {
                                                 condition = Operators.ConditionalCompareObjectEqual(dataView[detailIndex]["Dcode"], "2", false);
                                                 if (condition)
-                                                    dataView[detailIndex]["PrescribedRate"] = RuntimeHelpers.GetObjectValue(nriRateRows[0]["Others"]);
+                                                    dataView[detailIndex]["PrescribedRate"] = nriRateRows[0]["Others"];
                                                 else
                                                 {
-                                                    dataView[detailIndex]["PrescribedRate"] = RuntimeHelpers.GetObjectValue(nriRateRows[0]["Company"]);
+                                                    dataView[detailIndex]["PrescribedRate"] = nriRateRows[0]["Company"];
                                                 }
 
                                                 condition = Operators.ConditionalCompareObjectGreater(dataView[detailIndex]["PrescribedRate"], 0, false);
@@ -378,13 +378,13 @@ namespace eTdsDNF1920
                                                         dataView[detailIndex]["ShortDedAmount"] = Operators.SubtractObject(dataView[detailIndex]["AmountDeductible"], dataView[detailIndex]["TotTds"]);
                                                         condition = Operators.ConditionalCompareObjectGreater(dataView[detailIndex]["DelayedDedMonth"], 0, false);
                                                         if (condition)
-                                                            dataView[detailIndex]["DelayedDedAmt"] = Math.Truncate(((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["Deposit"])) - (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["Deposit"])) % 100d)) * 0.12) * (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["DelayedDedMonth"])) / 12d));
+                                                            dataView[detailIndex]["DelayedDedAmt"] = Math.Truncate(((Conversion.Val(dataView[detailIndex]["Deposit"]) - (Conversion.Val(dataView[detailIndex]["Deposit"]) % 100d)) * 0.12) * (Conversion.Val(dataView[detailIndex]["DelayedDedMonth"]) / 12d));
                                                         condition = Operators.ConditionalCompareObjectGreater(dataView[detailIndex]["DelayedDepMonth"], 0, false);
                                                         if (condition)
                                                         {
                                                             match = Operators.CompareString(strFinYear, "201011", false) != 0;
                                                             if (match)
-                                                                dataView[detailIndex]["DelayedDepAmt"] = Math.Truncate(((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["Deposit"])) - (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["Deposit"])) % 100d)) * 0.18) * (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["DelayedDepMonth"])) / 12d));
+                                                                dataView[detailIndex]["DelayedDepAmt"] = Math.Truncate(((Conversion.Val(dataView[detailIndex]["Deposit"]) - (Conversion.Val(dataView[detailIndex]["Deposit"]) % 100d)) * 0.18) * (Conversion.Val(dataView[detailIndex]["DelayedDepMonth"]) / 12d));
                                                             else
                                                             {
                                                                 DateTime cutOffDate = Conversions.ToDate("30/06/2010");
@@ -395,7 +395,7 @@ namespace eTdsDNF1920
                                                                 condition = DateAndTime.DateDiff(DateInterval.Month, cutOffDate, deductedDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) > 0L & DateAndTime.DateDiff(DateInterval.Month, cutOffDate, challanDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) > 0L;
                                                                 if (condition)
                                                                 {
-                                                                    nriDelayedDepositAmount = Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["Deposit"])) * 0.18) * (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["DelayedDepMonth"])) / 12d), MidpointRounding.AwayFromZero);
+                                                                    nriDelayedDepositAmount = Math.Round((Conversion.Val(dataView[detailIndex]["Deposit"]) * 0.18) * (Conversion.Val(dataView[detailIndex]["DelayedDepMonth"]) / 12d), MidpointRounding.AwayFromZero);
                                                                 }
                                                                 else
                                                                 {
@@ -403,15 +403,15 @@ namespace eTdsDNF1920
                                                                     if (condition)
                                                                     {
                                                                         int monthsBefore = new TRACES.Common().MonthDifference("30062010", Conversions.ToString(dataView[detailIndex]["DateDeducted"]), "");
-                                                                        nriDelayedDepositAmount = Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["Deposit"])) * 0.12) * (monthsBefore / 12d), MidpointRounding.AwayFromZero);
-                                                                        nriDelayedDepositAmount = nriDelayedDepositAmount + Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["Deposit"])) * 0.18) * ((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["DelayedDepMonth"])) - monthsBefore) / 12d), MidpointRounding.AwayFromZero);
+                                                                        nriDelayedDepositAmount = Math.Round((Conversion.Val(dataView[detailIndex]["Deposit"]) * 0.12) * (monthsBefore / 12d), MidpointRounding.AwayFromZero);
+                                                                        nriDelayedDepositAmount = nriDelayedDepositAmount + Math.Round((Conversion.Val(dataView[detailIndex]["Deposit"]) * 0.18) * ((Conversion.Val(dataView[detailIndex]["DelayedDepMonth"]) - monthsBefore) / 12d), MidpointRounding.AwayFromZero);
                                                                     }
                                                                     else
                                                                     {
                                                                         condition = DateAndTime.DateDiff(DateInterval.Month, deductedDate, cutOffDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) >= 0L & DateAndTime.DateDiff(DateInterval.Month, challanDate, cutOffDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) >= 0L;
                                                                         if (condition)
                                                                         {
-                                                                            nriDelayedDepositAmount = Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["Deposit"])) * 0.12) * (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["DelayedDepMonth"])) / 12d), MidpointRounding.AwayFromZero);
+                                                                            nriDelayedDepositAmount = Math.Round((Conversion.Val(dataView[detailIndex]["Deposit"]) * 0.12) * (Conversion.Val(dataView[detailIndex]["DelayedDepMonth"]) / 12d), MidpointRounding.AwayFromZero);
                                                                         }
                                                                     }
                                                                 }
@@ -419,7 +419,7 @@ namespace eTdsDNF1920
                                                             }
                                                         }
 
-                                                        dataView[detailIndex]["TotInterest"] = Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["DelayedDedAmt"])) + Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[detailIndex]["DelayedDepAmt"]));
+                                                        dataView[detailIndex]["TotInterest"] = Conversion.Val(dataView[detailIndex]["DelayedDedAmt"]) + Conversion.Val(dataView[detailIndex]["DelayedDepAmt"]);
                                                     }
                                                 }
                                             }
@@ -473,10 +473,10 @@ namespace eTdsDNF1920
                                     {
                                         match = Operators.ConditionalCompareObjectEqual(dataView[matchIndex]["Dcode"], "2", false);
                                         if (match)
-                                            dataView[matchIndex]["PrescribedRate"] = RuntimeHelpers.GetObjectValue(dtNRIRateMaster.Rows[nriIndex]["Others"]);
+                                            dataView[matchIndex]["PrescribedRate"] = dtNRIRateMaster.Rows[nriIndex]["Others"];
                                         else
                                         {
-                                            dataView[matchIndex]["PrescribedRate"] = RuntimeHelpers.GetObjectValue(dtNRIRateMaster.Rows[nriIndex]["Company"]);
+                                            dataView[matchIndex]["PrescribedRate"] = dtNRIRateMaster.Rows[nriIndex]["Company"];
                                         }
 
                                         condition = Operators.ConditionalCompareObjectGreater(dataView[matchIndex]["PrescribedRate"], 0, false);
@@ -491,7 +491,7 @@ namespace eTdsDNF1920
                                                 if (condition)
                                                     dataView[matchIndex]["Reason1"] = "R14";
                                             }
-                                            condition = Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectGreater(dataView[matchIndex]["PrescribedRate"], 0, false), !Information.IsDBNull(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["Reason1"]))));
+                                            condition = Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectGreater(dataView[matchIndex]["PrescribedRate"], 0, false), !Information.IsDBNull(dataView[matchIndex]["Reason1"])));
                                             if (condition)
                                             {
                                                 match = Operators.ConditionalCompareObjectLess(dataView[matchIndex]["Rate"], dataView[matchIndex]["PrescribedRate"], false);
@@ -501,13 +501,13 @@ namespace eTdsDNF1920
                                                     dataView[matchIndex]["ShortDedAmount"] = Operators.SubtractObject(dataView[matchIndex]["AmountDeductible"], dataView[matchIndex]["TotTds"]);
                                                     condition = Operators.ConditionalCompareObjectGreater(dataView[matchIndex]["DelayedDedMonth"], 0, false);
                                                     if (condition)
-                                                        dataView[matchIndex]["DelayedDedAmt"] = Math.Truncate(((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["Deposit"])) - (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["Deposit"])) % 100d)) * 0.12) * (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["DelayedDedMonth"])) / 12d));
+                                                        dataView[matchIndex]["DelayedDedAmt"] = Math.Truncate(((Conversion.Val(dataView[matchIndex]["Deposit"]) - (Conversion.Val(dataView[matchIndex]["Deposit"]) % 100d)) * 0.12) * (Conversion.Val(dataView[matchIndex]["DelayedDedMonth"]) / 12d));
                                                     condition = Operators.ConditionalCompareObjectGreater(dataView[matchIndex]["DelayedDepMonth"], 0, false);
                                                     if (condition)
                                                     {
                                                         match = Operators.CompareString(strFinYear, "201011", false) != 0;
                                                         if (match)
-                                                            dataView[matchIndex]["DelayedDepAmt"] = Math.Truncate(((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["Deposit"])) - (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["Deposit"])) % 100d)) * 0.18) * (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["DelayedDepMonth"])) / 12d));
+                                                            dataView[matchIndex]["DelayedDepAmt"] = Math.Truncate(((Conversion.Val(dataView[matchIndex]["Deposit"]) - (Conversion.Val(dataView[matchIndex]["Deposit"]) % 100d)) * 0.18) * (Conversion.Val(dataView[matchIndex]["DelayedDepMonth"]) / 12d));
                                                         else
                                                         {
                                                             DateTime cutOffDate = Conversions.ToDate("30/06/2010");
@@ -518,7 +518,7 @@ namespace eTdsDNF1920
                                                             condition = DateAndTime.DateDiff(DateInterval.Month, cutOffDate, deductedDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) > 0L & DateAndTime.DateDiff(DateInterval.Month, cutOffDate, challanDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) > 0L;
                                                             if (condition)
                                                             {
-                                                                matchDelayedDepositAmount = Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["Deposit"])) * 0.18) * (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["DelayedDepMonth"])) / 12d), MidpointRounding.AwayFromZero);
+                                                                matchDelayedDepositAmount = Math.Round((Conversion.Val(dataView[matchIndex]["Deposit"]) * 0.18) * (Conversion.Val(dataView[matchIndex]["DelayedDepMonth"]) / 12d), MidpointRounding.AwayFromZero);
                                                             }
                                                             else
                                                             {
@@ -526,15 +526,15 @@ namespace eTdsDNF1920
                                                                 if (condition)
                                                                 {
                                                                     int monthsBefore = new TRACES.Common().MonthDifference("30062010", Conversions.ToString(dataView[matchIndex]["DateDeducted"]), "");
-                                                                    matchDelayedDepositAmount = Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["Deposit"])) * 0.12) * (monthsBefore / 12d), MidpointRounding.AwayFromZero);
-                                                                    matchDelayedDepositAmount = matchDelayedDepositAmount + Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["Deposit"])) * 0.18) * ((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["DelayedDepMonth"])) - monthsBefore) / 12d), MidpointRounding.AwayFromZero);
+                                                                    matchDelayedDepositAmount = Math.Round((Conversion.Val(dataView[matchIndex]["Deposit"]) * 0.12) * (monthsBefore / 12d), MidpointRounding.AwayFromZero);
+                                                                    matchDelayedDepositAmount = matchDelayedDepositAmount + Math.Round((Conversion.Val(dataView[matchIndex]["Deposit"]) * 0.18) * ((Conversion.Val(dataView[matchIndex]["DelayedDepMonth"]) - monthsBefore) / 12d), MidpointRounding.AwayFromZero);
                                                                 }
                                                                 else
                                                                 {
                                                                     condition = DateAndTime.DateDiff(DateInterval.Month, deductedDate, cutOffDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) >= 0L & DateAndTime.DateDiff(DateInterval.Month, challanDate, cutOffDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1) >= 0L;
                                                                     if (condition)
                                                                     {
-                                                                        matchDelayedDepositAmount = Math.Round((Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["Deposit"])) * 0.12) * (Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["DelayedDepMonth"])) / 12d), MidpointRounding.AwayFromZero);
+                                                                        matchDelayedDepositAmount = Math.Round((Conversion.Val(dataView[matchIndex]["Deposit"]) * 0.12) * (Conversion.Val(dataView[matchIndex]["DelayedDepMonth"]) / 12d), MidpointRounding.AwayFromZero);
                                                                     }
                                                                 }
                                                             }
@@ -542,7 +542,7 @@ namespace eTdsDNF1920
                                                         }
                                                     }
 
-                                                    dataView[matchIndex]["TotInterest"] = Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["DelayedDedAmt"])) + Conversion.Val(RuntimeHelpers.GetObjectValue(dataView[matchIndex]["DelayedDepAmt"]));
+                                                    dataView[matchIndex]["TotInterest"] = Conversion.Val(dataView[matchIndex]["DelayedDedAmt"]) + Conversion.Val(dataView[matchIndex]["DelayedDepAmt"]);
                                                 }
                                             }
                                         }

@@ -16,7 +16,6 @@ namespace eTdsDNF1920
 {
     public sealed partial class CommonModule
     {
-        // Methods
         public static bool CheckForInternetConnection()
         {
             bool flag;
@@ -25,7 +24,7 @@ namespace eTdsDNF1920
                 Thread.Sleep(Conversions.ToInteger(strThreadSleepValue));
                 PingReply reply;
                 using (Ping ping = new Ping())
-                    reply = ping.Send("www.google.com", 0x1388);
+                    reply = ping.Send("www.google.com", 5000);
                 if (reply.Status == IPStatus.Success)
                 {
                     return true;
@@ -35,7 +34,6 @@ namespace eTdsDNF1920
             catch (Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 flag = false;
                 ProjectData.ClearProjectError();
             }
@@ -47,152 +45,151 @@ namespace eTdsDNF1920
             string str = null;
             try
             {
-                string text2 = strStCode;
-                if (Operators.CompareString(text2, "1", false) == 0)
+                if (Operators.CompareString(strStCode, "1", false) == 0)
                 {
                     return "ANDAMAN AND NICOBAR ISLANDS";
                 }
-                if (Operators.CompareString(text2, "2", false) == 0)
+                if (Operators.CompareString(strStCode, "2", false) == 0)
                 {
                     return "ANDHRA PRADESH";
                 }
-                if (Operators.CompareString(text2, "3", false) == 0)
+                if (Operators.CompareString(strStCode, "3", false) == 0)
                 {
                     return "ARUNACHAL PRADESH";
                 }
-                if (Operators.CompareString(text2, "4", false) == 0)
+                if (Operators.CompareString(strStCode, "4", false) == 0)
                 {
                     return "ASSAM";
                 }
-                if (Operators.CompareString(text2, "5", false) == 0)
+                if (Operators.CompareString(strStCode, "5", false) == 0)
                 {
                     return "BIHAR";
                 }
-                if (Operators.CompareString(text2, "6", false) == 0)
+                if (Operators.CompareString(strStCode, "6", false) == 0)
                 {
                     return "CHANDIGARH";
                 }
-                if (Operators.CompareString(text2, "7", false) == 0)
+                if (Operators.CompareString(strStCode, "7", false) == 0)
                 {
                     return "DADRA & NAGAR HAVELI";
                 }
-                if (Operators.CompareString(text2, "8", false) == 0)
+                if (Operators.CompareString(strStCode, "8", false) == 0)
                 {
                     return "DAMAN & DIU";
                 }
-                if (Operators.CompareString(text2, "9", false) == 0)
+                if (Operators.CompareString(strStCode, "9", false) == 0)
                 {
                     return "DELHI";
                 }
-                if (Operators.CompareString(text2, "10", false) == 0)
+                if (Operators.CompareString(strStCode, "10", false) == 0)
                 {
                     return "GOA";
                 }
-                if (Operators.CompareString(text2, "11", false) == 0)
+                if (Operators.CompareString(strStCode, "11", false) == 0)
                 {
                     return "GUJARAT";
                 }
-                if (Operators.CompareString(text2, "12", false) == 0)
+                if (Operators.CompareString(strStCode, "12", false) == 0)
                 {
                     return "HARYANA";
                 }
-                if (Operators.CompareString(text2, "13", false) == 0)
+                if (Operators.CompareString(strStCode, "13", false) == 0)
                 {
                     return "HIMACHAL PRADESH";
                 }
-                if (Operators.CompareString(text2, "14", false) == 0)
+                if (Operators.CompareString(strStCode, "14", false) == 0)
                 {
                     return "JAMMU & KASHMIR";
                 }
-                if (Operators.CompareString(text2, "15", false) == 0)
+                if (Operators.CompareString(strStCode, "15", false) == 0)
                 {
                     return "KARNATAKA";
                 }
-                if (Operators.CompareString(text2, "16", false) == 0)
+                if (Operators.CompareString(strStCode, "16", false) == 0)
                 {
                     return "KERALA";
                 }
-                if (Operators.CompareString(text2, "17", false) == 0)
+                if (Operators.CompareString(strStCode, "17", false) == 0)
                 {
                     return "LAKSHWADEEP";
                 }
-                if (Operators.CompareString(text2, "18", false) == 0)
+                if (Operators.CompareString(strStCode, "18", false) == 0)
                 {
                     return "MADHYA PRADESH";
                 }
-                if (Operators.CompareString(text2, "19", false) == 0)
+                if (Operators.CompareString(strStCode, "19", false) == 0)
                 {
                     return "MAHARASHTRA";
                 }
-                if (Operators.CompareString(text2, "20", false) == 0)
+                if (Operators.CompareString(strStCode, "20", false) == 0)
                 {
                     return "MANIPUR";
                 }
-                if (Operators.CompareString(text2, "21", false) == 0)
+                if (Operators.CompareString(strStCode, "21", false) == 0)
                 {
                     return "MEGHALAYA";
                 }
-                if (Operators.CompareString(text2, "22", false) == 0)
+                if (Operators.CompareString(strStCode, "22", false) == 0)
                 {
                     return "MIZORAM";
                 }
-                if (Operators.CompareString(text2, "23", false) == 0)
+                if (Operators.CompareString(strStCode, "23", false) == 0)
                 {
                     return "NAGALAND";
                 }
-                if (Operators.CompareString(text2, "24", false) == 0)
+                if (Operators.CompareString(strStCode, "24", false) == 0)
                 {
                     return "ODISHA";
                 }
-                if (Operators.CompareString(text2, "25", false) == 0)
+                if (Operators.CompareString(strStCode, "25", false) == 0)
                 {
                     return "PONDICHERRY";
                 }
-                if (Operators.CompareString(text2, "26", false) == 0)
+                if (Operators.CompareString(strStCode, "26", false) == 0)
                 {
                     return "PUNJAB";
                 }
-                if (Operators.CompareString(text2, "27", false) == 0)
+                if (Operators.CompareString(strStCode, "27", false) == 0)
                 {
                     return "RAJASTHAN";
                 }
-                if (Operators.CompareString(text2, "28", false) == 0)
+                if (Operators.CompareString(strStCode, "28", false) == 0)
                 {
                     return "SIKKIM";
                 }
-                if (Operators.CompareString(text2, "29", false) == 0)
+                if (Operators.CompareString(strStCode, "29", false) == 0)
                 {
                     return "TAMILNADU";
                 }
-                if (Operators.CompareString(text2, "30", false) == 0)
+                if (Operators.CompareString(strStCode, "30", false) == 0)
                 {
                     return "TRIPURA";
                 }
-                if (Operators.CompareString(text2, "31", false) == 0)
+                if (Operators.CompareString(strStCode, "31", false) == 0)
                 {
                     return "UTTAR PRADESH";
                 }
-                if (Operators.CompareString(text2, "32", false) == 0)
+                if (Operators.CompareString(strStCode, "32", false) == 0)
                 {
                     return "WEST BENGAL";
                 }
-                if (Operators.CompareString(text2, "33", false) == 0)
+                if (Operators.CompareString(strStCode, "33", false) == 0)
                 {
                     return "CHHATISHGARH";
                 }
-                if (Operators.CompareString(text2, "34", false) == 0)
+                if (Operators.CompareString(strStCode, "34", false) == 0)
                 {
                     return "UTTARAKHAND";
                 }
-                if (Operators.CompareString(text2, "35", false) == 0)
+                if (Operators.CompareString(strStCode, "35", false) == 0)
                 {
                     return "JHARKHAND";
                 }
-                if (Operators.CompareString(text2, "36", false) == 0)
+                if (Operators.CompareString(strStCode, "36", false) == 0)
                 {
                     return "TELANGANA";
                 }
-                if (Operators.CompareString(text2, "99", false) == 0)
+                if (Operators.CompareString(strStCode, "99", false) == 0)
                 {
                     return "OTHERS";
                 }
@@ -200,7 +197,6 @@ namespace eTdsDNF1920
             catch (Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show("Invalid State Code");
                 ProjectData.ClearProjectError();
             }
@@ -210,111 +206,110 @@ namespace eTdsDNF1920
         public static Dictionary<string, double> TaxSlabCalculation(double TotIncome, bool isPenalApplied, string Category)
         {
             Dictionary<string, double> dictionary = new Dictionary<string, double>();
-            DataSet set1 = new DataSet();
-            DataSet dataSet = new DataSet();
+            DataSet slabFile = new DataSet();
+            DataSet slabs = new DataSet();
             XmlReader reader = XmlReader.Create(Application.StartupPath + @"\SalarySlab.xml", new XmlReaderSettings());
-            set1.ReadXml(reader);
+            slabFile.ReadXml(reader);
             reader.Close();
-            DataTable table = set1.Tables["Sheet1"];
-            string[] textArray1 = new string[] { "TaxSlabID like '", Category, "%' AND TaxSlabRangeID='", strFinYear.Substring(0, 4) + "-" + strFinYear.Substring(0, 2) + strFinYear.Substring(4, 2), "'" };
-            DataRow[] rows = table.Select(string.Concat(textArray1));
-            int num2 = Conversions.ToInteger(Math.Round((double)(TotIncome % 10.0)));
-            if (num2 < 5)
+            DataTable slabTable = slabFile.Tables["Sheet1"];
+            string[] filter = new string[] { "TaxSlabID like '", Category, "%' AND TaxSlabRangeID='", strFinYear.Substring(0, 4) + "-" + strFinYear.Substring(0, 2) + strFinYear.Substring(4, 2), "'" };
+            DataRow[] rows = slabTable.Select(string.Concat(filter));
+            int remainder = Conversions.ToInteger(Math.Round(TotIncome % 10.0));
+            if (remainder < 5)
             {
-                TotIncome -= num2;
+                TotIncome -= remainder;
             }
             else
             {
-                TotIncome = (TotIncome - num2) + 10.0;
+                TotIncome = (TotIncome - remainder) + 10.0;
             }
-            dataSet.Merge(rows);
-            double num = 0.0;
-            double num3 = 0.0;
-            double num5 = 20.0;
-            double num6 = TotIncome;
-            double num7 = 0.0;
-            double num8 = 0.0;
-            bool flag = false;
-            double num10 = 0.0;
+            slabs.Merge(rows);
+            double grossTax = 0.0;
+            double taxBelowThreshold = 0.0;
+            double penalRate = 20.0;
+            double balanceIncome = TotIncome;
+            double surcharge = 0.0;
+            double thresholdAmount = 0.0;
+            bool penal = false;
+            double lastSlabSurchargeRate = 0.0;
             int index = 0;
-            int num11 = dataSet.Tables[0].Rows.Count - 1;
-            while (index <= num11)
+            int lastIndex = slabs.Tables[0].Rows.Count - 1;
+            while (index <= lastIndex)
             {
-                double num13 = 0.0;
-                double num14 = 0.0;
-                double num15 = 0.0;
-                num14 = Conversions.ToDouble(dataSet.Tables[0].Rows[index]["TaxPercentage"]);
-                if (num6 > 0.0)
+                double rebate = 0.0;
+                double taxPercentage = 0.0;
+                double slabAmount = 0.0;
+                taxPercentage = Conversions.ToDouble(slabs.Tables[0].Rows[index]["TaxPercentage"]);
+                if (balanceIncome > 0.0)
                 {
-                    num15 = Conversions.ToDouble(Operators.SubtractObject(dataSet.Tables[0].Rows[index]["ToAmount"], dataSet.Tables[0].Rows[index]["FromAmount"]));
-                    if (Operators.ConditionalCompareObjectLessEqual(TotIncome, dataSet.Tables[0].Rows[index]["ToAmount"], false))
+                    slabAmount = Conversions.ToDouble(Operators.SubtractObject(slabs.Tables[0].Rows[index]["ToAmount"], slabs.Tables[0].Rows[index]["FromAmount"]));
+                    if (Operators.ConditionalCompareObjectLessEqual(TotIncome, slabs.Tables[0].Rows[index]["ToAmount"], false))
                     {
-                        num15 = num6;
-                        num13 = Conversions.ToDouble(dataSet.Tables[0].Rows[index]["Rebate"]);
+                        slabAmount = balanceIncome;
+                        rebate = Conversions.ToDouble(slabs.Tables[0].Rows[index]["Rebate"]);
                     }
-                    if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectGreaterEqual(TotIncome, dataSet.Tables[0].Rows[0]["ToAmount"], false), isPenalApplied)))
+                    if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectGreaterEqual(TotIncome, slabs.Tables[0].Rows[0]["ToAmount"], false), isPenalApplied)))
                     {
-                        num13 = 0.0;
-                        flag = true;
+                        rebate = 0.0;
+                        penal = true;
                     }
-                    double num16 = 0.0;
-                    num16 = Math.Round((double)((num15 * num14) * 0.01)) - num13;
-                    num = Conversions.ToDouble(Operators.AddObject(num, (num16 > 0.0) ? num16 : 0));
-                    num6 = Conversions.ToDouble(Operators.SubtractObject(TotIncome, dataSet.Tables[0].Rows[index]["ToAmount"]));
+                    double slabTax = Math.Round((slabAmount * taxPercentage) * 0.01) - rebate;
+                    grossTax = Conversions.ToDouble(Operators.AddObject(grossTax, (slabTax > 0.0) ? slabTax : 0));
+                    balanceIncome = Conversions.ToDouble(Operators.SubtractObject(TotIncome, slabs.Tables[0].Rows[index]["ToAmount"]));
                 }
-                if (Conversions.ToBoolean(Operators.AndObject(Operators.AndObject(Operators.CompareObjectGreater(dataSet.Tables[0].Rows[index]["SurchargePercentage"], 0, false), Operators.CompareObjectGreaterEqual(TotIncome, dataSet.Tables[0].Rows[index]["FromAmount"], false)), Operators.CompareObjectLessEqual(TotIncome, dataSet.Tables[0].Rows[index]["ToAmount"], false))))
+                if (Conversions.ToBoolean(Operators.AndObject(Operators.AndObject(Operators.CompareObjectGreater(slabs.Tables[0].Rows[index]["SurchargePercentage"], 0, false), Operators.CompareObjectGreaterEqual(TotIncome, slabs.Tables[0].Rows[index]["FromAmount"], false)), Operators.CompareObjectLessEqual(TotIncome, slabs.Tables[0].Rows[index]["ToAmount"], false))))
                 {
-                    num8 = Conversions.ToDouble(dataSet.Tables[0].Rows[index]["FromAmount"]);
-                    num7 = Conversions.ToDouble(Math.Round(Conversions.ToDouble(Operators.MultiplyObject(num * 0.01, dataSet.Tables[0].Rows[index]["SurchargePercentage"]))));
-                    if (index == (dataSet.Tables[0].Rows.Count - 1))
+                    thresholdAmount = Conversions.ToDouble(slabs.Tables[0].Rows[index]["FromAmount"]);
+                    surcharge = Math.Round(Conversions.ToDouble(Operators.MultiplyObject(grossTax * 0.01, slabs.Tables[0].Rows[index]["SurchargePercentage"])));
+                    if (index == (slabs.Tables[0].Rows.Count - 1))
                     {
-                        num10 = Conversions.ToDouble(dataSet.Tables[0].Rows[index]["SurchargePercentage"]);
+                        lastSlabSurchargeRate = Conversions.ToDouble(slabs.Tables[0].Rows[index]["SurchargePercentage"]);
                     }
                     break;
                 }
-                num3 = Conversions.ToDouble(Operators.AddObject(num3, Math.Round(Conversions.ToDouble(Operators.MultiplyObject(Operators.MultiplyObject(Operators.SubtractObject(dataSet.Tables[0].Rows[index]["ToAmount"], dataSet.Tables[0].Rows[index]["FromAmount"]), (double)0.01), dataSet.Tables[0].Rows[index]["TaxPercentage"])))));
+                taxBelowThreshold = Conversions.ToDouble(Operators.AddObject(taxBelowThreshold, Math.Round(Conversions.ToDouble(Operators.MultiplyObject(Operators.MultiplyObject(Operators.SubtractObject(slabs.Tables[0].Rows[index]["ToAmount"], slabs.Tables[0].Rows[index]["FromAmount"]), 0.01), slabs.Tables[0].Rows[index]["TaxPercentage"])))));
                 index++;
             }
-            if (flag)
+            if (penal)
             {
-                double num9 = TotIncome * num5 * 0.01;
-                if (num9 > num)
+                double penalTax = TotIncome * penalRate * 0.01;
+                if (penalTax > grossTax)
                 {
-                    num = num9;
-                    flag = true;
+                    grossTax = penalTax;
+                    penal = true;
                 }
             }
             else
             {
-                flag = false;
+                penal = false;
             }
-            if (num7 > 0.0)
+            if (surcharge > 0.0)
             {
-                double num17 = TotIncome - (num8 - 1.0);
-                if (num10 == 0.0)
+                double incomeOverThreshold = TotIncome - (thresholdAmount - 1.0);
+                if (lastSlabSurchargeRate == 0.0)
                 {
-                    double num19 = num - num3;
-                    double num18 = num17 - num19;
-                    num7 = Conversions.ToDouble(Interaction.IIf((num7 < num18), num7, num18));
+                    double taxOverThreshold = grossTax - taxBelowThreshold;
+                    double maxSurcharge = incomeOverThreshold - taxOverThreshold;
+                    surcharge = Conversions.ToDouble(Interaction.IIf((surcharge < maxSurcharge), surcharge, maxSurcharge));
                 }
-                else if (num10 > 0.0)
+                else if (lastSlabSurchargeRate > 0.0)
                 {
-                    if (num17 < ((num + num7) - ((num3 * 0.1) + num3)))
+                    if (incomeOverThreshold < ((grossTax + surcharge) - ((taxBelowThreshold * 0.1) + taxBelowThreshold)))
                     {
-                        num7 = Math.Round((double)((num17 - (num - num3)) + (num3 * 0.1)));
+                        surcharge = Math.Round((incomeOverThreshold - (grossTax - taxBelowThreshold)) + (taxBelowThreshold * 0.1));
                     }
                     else
                     {
-                        num7 = Math.Round((double)(num * (0.01 * num10)));
+                        surcharge = Math.Round(grossTax * (0.01 * lastSlabSurchargeRate));
                     }
                 }
             }
-            double num4 = Conversions.ToDouble(Math.Round(Conversions.ToDouble(Operators.MultiplyObject(Operators.MultiplyObject((num + num7), dataSet.Tables[0].Rows[1]["EducationCessPercentage"]), (double)0.01))));
-            double num12 = Conversions.ToDouble(Interaction.IIf((num4 > 0.0), num4, (double)0));
-            num12 = Conversions.ToDouble(Interaction.IIf(flag, (double)0, num12));
-            dictionary.Add("GrossTax", Math.Round(num, 0, MidpointRounding.AwayFromZero));
-            dictionary.Add("Surcharge", Math.Round(num7, 0, MidpointRounding.AwayFromZero));
-            dictionary.Add("EducationCess", Math.Round(num12, 0, MidpointRounding.AwayFromZero));
+            double cess = Math.Round(Conversions.ToDouble(Operators.MultiplyObject(Operators.MultiplyObject((grossTax + surcharge), slabs.Tables[0].Rows[1]["EducationCessPercentage"]), 0.01)));
+            double educationCess = Conversions.ToDouble(Interaction.IIf((cess > 0.0), cess, 0.0));
+            educationCess = Conversions.ToDouble(Interaction.IIf(penal, 0.0, educationCess));
+            dictionary.Add("GrossTax", Math.Round(grossTax, 0, MidpointRounding.AwayFromZero));
+            dictionary.Add("Surcharge", Math.Round(surcharge, 0, MidpointRounding.AwayFromZero));
+            dictionary.Add("EducationCess", Math.Round(educationCess, 0, MidpointRounding.AwayFromZero));
             return dictionary;
         }
 
@@ -326,7 +321,6 @@ namespace eTdsDNF1920
             CommonModule.pIE1.ScriptErrorsSuppressed = true;
         }
 
-        // Nested Types
         public delegate void DoDNFCreation();
 
         public delegate void DoPanValidation();
