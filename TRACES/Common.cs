@@ -54,7 +54,7 @@ namespace TRACES
         /// Starts true and is changed only by GetData, which clears it when the validation file's
         /// FH field 3 is not "R".
         /// </summary>
-        public bool blnValieFile = true;
+        public bool blnValidFile = true;
         /// <summary>
         /// FH field 4 rebuilt as dd/mm/yyyy text; it is left unchanged when that field is not
         /// exactly eight characters.
@@ -880,12 +880,12 @@ namespace TRACES
                                 // invalid, and GetData ends before any data is loaded.
                                 if (strTot1[3] == "R")
                                 {
-                                    blnValieFile = true;
+                                    blnValidFile = true;
 
                                 }
                                 else
                                 {
-                                    blnValieFile = false;
+                                    blnValidFile = false;
                                     blnHashOp = true;
                                     break;
                                 }
@@ -937,7 +937,7 @@ namespace TRACES
                     srFVU.Dispose();
                     if (blnHashOp == true)
                     {
-                        blnValieFile = false;
+                        blnValidFile = false;
                         return;
                     }
                 }

@@ -447,7 +447,7 @@ namespace TRACES
             if (blnValid)
             {
                 c.GetData(txtTdsFile.Text.ToString());
-                blnValid = c.blnValieFile;
+                blnValid = c.blnValidFile;
             }
 
             if (!blnValid)

@@ -193,16 +193,16 @@ namespace TRACES
                     using (var dt = c.LoadingConfigFiles(Application.StartupPath + "\\" + strTAN + ".xml"))
                     {
                         dt.TableName = strTAN;
-                        var exx = from p in dt.AsEnumerable()
+                        var lastRequests = from p in dt.AsEnumerable()
                                   where p.Field<string>("RequestType").ToString().Trim() == "1" && p.Field<string>("FormNo").ToString().Trim() == msflxConsolFile.Rows[e.RowIndex].Cells[1].Value.ToString().Trim() && p.Field<string>("Quarter").ToString().Trim() == msflxConsolFile.Rows[e.RowIndex].Cells[0].Value.ToString().Trim()
                                   select new
                                   {
                                       RequestDt = p.Field<string>("RequestDt"),
                                       RequestNo = p.Field<string>("RequestNo")
                                   };
-                        if (exx.Count() > 0)
+                        if (lastRequests.Count() > 0)
                         {
-                            foreach (var x in exx)
+                            foreach (var x in lastRequests)
                             {
                                 if (System.Windows.Forms.MessageBox.Show("The last request no was sent on " + x.RequestDt.ToString() + " , request number " + x.RequestNo.ToString() + ". Do you want to continue ?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
                                 {

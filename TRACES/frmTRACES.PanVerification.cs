@@ -576,7 +576,7 @@ namespace TRACES
             dt = c.FillDataGrid(strSelect, strOpConn).Tables[0];
             string strExcelConn = "";
             DataTable MyExcelData = new DataTable();
-            DataTable DeducteeCode = new DataTable();
+            DataTable dtDeductees = new DataTable();
             OleDbDataAdapter da = new OleDbDataAdapter();
             int iRow = 0;
             string strExtension = System.IO.Path.GetExtension(txtFile.Text.ToString());
@@ -590,7 +590,7 @@ namespace TRACES
                 oda.Fill(MyExcelData);
 
                 strQuery = "Select DeducteeMaster.DeducteeCode,DeducteeName,'' as CertificateNo,PAN from DeducteeMaster inner join LowerRate on DeducteeMaster.deducteecode=LowerRate.deducteecode where ReasonLN ='A' and DeducteeMaster.Cocd ='" + Convert.ToString(CoCd).Replace("'", "''") + "'";
-                DeducteeCode = c.FillDataGrid(strQuery, strOpConn).Tables[0];
+                dtDeductees = c.FillDataGrid(strQuery, strOpConn).Tables[0];
 
                 for (iRow = 0; iRow < MyExcelData.Rows.Count; iRow++)
                 {
@@ -603,11 +603,11 @@ namespace TRACES
                     }
                     if (c.IsValidPAN(MyExcelData.Rows[iRow][0].ToString()))
                     {
-                        var execludeValues = new[] { MyExcelData.Rows[iRow][0].ToString() };
-                        List<DataRow> prodFiltered = dt.AsEnumerable().Where(x => execludeValues.Contains(x.Field<string>("PAN"))).ToList();
-                        if (prodFiltered.Count == 0)
+                        var pans = new[] { MyExcelData.Rows[iRow][0].ToString() };
+                        List<DataRow> listedRows = dt.AsEnumerable().Where(x => pans.Contains(x.Field<string>("PAN"))).ToList();
+                        if (listedRows.Count == 0)
                         {
-                            var x = DeducteeCode.AsEnumerable()
+                            var x = dtDeductees.AsEnumerable()
                              .Where(m => m.Field<string>("PAN") == MyExcelData.Rows[iRow][0].ToString())
                              .Select(m => new { Val = m }).ToList();
                             if (x.Count >= 1)

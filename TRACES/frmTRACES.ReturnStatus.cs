@@ -48,7 +48,7 @@ namespace TRACES
                 
                 pnletdConsoFile.Visible = false;
                 DataTable dt = new DataTable();
-                var xDoc = new DataTable();                    
+                var dtRequests = new DataTable();                    
                 dt.Columns.Add("Period");
                 dt.Columns.Add("FormNo");
                 dt.Columns.Add("TokentNumber");
@@ -59,9 +59,9 @@ namespace TRACES
 
                 if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\" + strTAN + ".xml") == true)
                 {
-                    xDoc = c.LoadingConfigFiles(System.Windows.Forms.Application.StartupPath + "\\" + strTAN + ".xml");
+                    dtRequests = c.LoadingConfigFiles(System.Windows.Forms.Application.StartupPath + "\\" + strTAN + ".xml");
                     var query = from b in c.dtBH.AsEnumerable()
-                                join v in xDoc.AsEnumerable()
+                                join v in dtRequests.AsEnumerable()
                                 on new { A = b.Field<string>("Period"), B = b.Field<string>("Form") } equals new { A = v.Field<string>("Quarter"), B = v.Field<string>("FormNo") }
                                 into bv
                                 from bvr in bv.DefaultIfEmpty()
@@ -185,8 +185,8 @@ namespace TRACES
                     Loading();
                     Wait(10);
 
-                    DataSet xlsData = ConvertHTMLTablesToDataSet(this.webBrowser1.Document.GetElementById("stmtFiledStatusTab").OuterHtml.ToString(), "stmtFiledStatusTab");
-                    DataTable dt = xlsData.Tables[0].Copy();
+                    DataSet dsStatus = ConvertHTMLTablesToDataSet(this.webBrowser1.Document.GetElementById("stmtFiledStatusTab").OuterHtml.ToString(), "stmtFiledStatusTab");
+                    DataTable dt = dsStatus.Tables[0].Copy();
 
                     dgvReturnStatus.DataSource = dt;
                     dgvReturnStatus.Columns[0].HeaderText = "Token Number";
@@ -246,8 +246,8 @@ namespace TRACES
                         }
                     }
                     Wait(10);
-                    DataSet xlsData = ConvertHTMLTablesToDataSet(this.webBrowser1.Document.GetElementById("stmtFiledStatusTab").OuterHtml.ToString(), "stmtFiledStatusTab");
-                    DataTable dt = xlsData.Tables[0].Copy();
+                    DataSet dsStatus = ConvertHTMLTablesToDataSet(this.webBrowser1.Document.GetElementById("stmtFiledStatusTab").OuterHtml.ToString(), "stmtFiledStatusTab");
+                    DataTable dt = dsStatus.Tables[0].Copy();
 
                     dgvReturnStatus.DataSource = dt;
                     dgvReturnStatus.Columns[0].HeaderText = "Token Number";

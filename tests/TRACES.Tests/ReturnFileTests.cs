@@ -26,7 +26,7 @@ namespace TRACES.Tests
         {
             Common c = Load(Sample26Q());
 
-            Assert.True(c.blnValieFile);
+            Assert.True(c.blnValidFile);
             Assert.Equal(("26Q", "201920", "Q1", "MUMA12345B", "15/07/2019"), (c.strFormNo, c.strFinYear, c.strTdsQtr, c.TANDeductor, c.strSubmittedDate));
             Assert.Equal(2, c.dtCD.Rows.Count);
             Assert.Equal(4000d, c.dblTotTaxDeducted);
@@ -46,7 +46,7 @@ namespace TRACES.Tests
             file.Fvu = "C";
             Common c = Load(file);
 
-            Assert.False(c.blnValieFile);
+            Assert.False(c.blnValidFile);
             Assert.Equal(0, c.dtDD.Rows.Count);
 
             string path = Sample26Q().Write(Path.Combine(Ui.NewWorkDir(), "return.txt")), fvu = Path.ChangeExtension(path, ".fvu");
@@ -54,7 +54,7 @@ namespace TRACES.Tests
             var other = new Common();
             other.GetData(path);
 
-            Assert.False(other.blnValieFile);
+            Assert.False(other.blnValidFile);
             Assert.Equal(0, other.dtDD.Rows.Count);
         }
 
